@@ -1,0 +1,40 @@
+/** This is an automatically generated class by FairyGUI. Please do not modify it. **/
+
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace AllGlobal
+{
+	public partial class UI_Btn_Right : GButton
+	{
+		/// <summary>
+		/// Resource address of Btn_Right in the AllGlobal package.
+		/// </summary>
+		public const string URL = "ui://76o4yqjuwmrb1q";
+
+		public Controller c_button;
+		public GImage m_icon;
+		public GImage m_bulb;
+
+		public static UI_Btn_Right CreateInstance()
+		{
+			return (UI_Btn_Right)UIPackage.CreateObject("AllGlobal", "Btn_Right");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			c_button = GetControllerAt(0);
+			// Children 0 and 1 must both be images; reordering them swaps icon and bulb without
+			// any error.
+			m_icon = (GImage)GetChildAt(0);
+			m_bulb = (GImage)GetChildAt(1);
+		}
+		public override void Dispose()
+		{
+			NotificationCenter.DefaultCenter().RemoveObserver(this);
+			base.Dispose();
+		}
+	}
+}

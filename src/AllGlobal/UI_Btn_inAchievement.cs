@@ -1,0 +1,40 @@
+/** This is an automatically generated class by FairyGUI. Please do not modify it. **/
+
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace AllGlobal
+{
+	public partial class UI_Btn_inAchievement : GButton
+	{
+		/// <summary>
+		/// Resource address of Btn_inAchievement in the AllGlobal package.
+		/// </summary>
+		public const string URL = "ui://76o4yqjuqt604";
+
+		public Controller c_button;
+		public GImage m_icon;
+		public GImage m_hot;
+
+		public static UI_Btn_inAchievement CreateInstance()
+		{
+			return (UI_Btn_inAchievement)UIPackage.CreateObject("AllGlobal", "Btn_inAchievement");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			c_button = GetControllerAt(0);
+			// Child 0 is the icon and child 1 is the hot marker, both images; swapping them in the
+			// editor mixes them up silently.
+			m_icon = (GImage)GetChildAt(0);
+			m_hot = (GImage)GetChildAt(1);
+		}
+		public override void Dispose()
+		{
+			NotificationCenter.DefaultCenter().RemoveObserver(this);
+			base.Dispose();
+		}
+	}
+}

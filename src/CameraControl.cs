@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour with no fields or methods.
+/// </summary>
+public class CameraControl : MonoBehaviour {
+}

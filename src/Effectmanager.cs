@@ -1,0 +1,119 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Preloads one pooled instance per effect resource, falling back to a plain prefab for keys not
+/// pooled.
+/// </summary>
+public class EffectManager : SingleMonoBase<EffectManager>
+{
+	private ObjectPoolRoot pool;
+
+	private Dictionary<int, GameObject> effectPool = new Dictionary<int, GameObject>();
+
+	public IEnumerator Create()
+	{
+		this.pool = SingleMonoBase<ObjectPoolManager>.GetInstance().CreateNullPool("effectManagePool");
+		foreach (EffectInfoPO info in PropertyManager.GetDic<EffectInfoPO>().Values)
+		{
+			int resId = info.resId;
+			// Zero ids and duplicates are skipped so each resource is pooled once.
+			if (resId != 0 && !this.effectPool.ContainsKey(resId))
+			{
+				GameObject toMemory = SingleBase<ResPrefabManager>.Instance().GetToMemory(resId);
+				if (!(toMemory == null))
+				{
+					this.effectPool.Add(resId, toMemory);
+				}
+			}
+		}
+		using (Dictionary<int, GameObject>.ValueCollection.Enumerator enumerator2 = this.effectPool.Values.GetEnumerator())
+		{
+			while (enumerator2.MoveNext())
+			{
+				GameObject memory = enumerator2.Current;
+				this.AddPool(memory, 1);
+			}
+		}
+		yield return new WaitForSeconds(0.1f);
+		// Spawns one effect far off-screen right after preloading.
+		this.MakeEffect(7205, new Vector3(0f, 0f, -1000f));
+		yield break;
+	}
+
+	public void MakeEffect(int key, Vector3 pos)
+	{
+		Transform transform;
+		GameObject gameObject;
+		if (this.effectPool.TryGetValue(key, out gameObject))
+		{
+			transform = this.Spawn(gameObject, Vector3.zero);
+		}
+		else
+		{
+			// Unpooled effects are marked DontDestroyOnLoad and still go through Despawn
+			// afterwards.
+			Component component = (Component)SingleBase<ResPrefabManager>.Instance().GetPrefab(key);
+			transform = component.transform;
+			BXMonoUtil.GetOrAddComponent<DontDestroyOnLoad>(component.gameObject);
+		}
+		transform.position = pos;
+		base.StartCoroutine(this.DelayEffect(transform));
+		ParticleSystem component2 = transform.GetComponent<ParticleSystem>();
+		if (component2 != null)
+		{
+			component2.Play();
+		}
+	}
+
+	private IEnumerator DelayEffect(Transform form)
+	{
+		// Particle effects stay visible for one second; anything else is despawned on the next
+		// frame.
+		ParticleSystem effect = form.GetComponent<ParticleSystem>();
+		if (effect != null)
+		{
+			effect.Play();
+			yield return new WaitForSeconds(1f);
+		}
+		this.Despawn(form);
+		yield break;
+	}
+
+	private void AddPool(GameObject memory, int count = 1)
+	{
+		this.pool.Create(memory.transform, count);
+	}
+
+	private Transform Spawn(GameObject memory, Vector3 pos)
+	{
+		Transform transform = this.pool.Spawn(memory.transform);
+		transform.position = pos;
+		return transform;
+	}
+
+	public void DesParent(Transform obj)
+	{
+		obj.SetParent(this.pool.transform);
+	}
+
+	public void Despawn(Transform obj)
+	{
+		// Reparented under the pool root before despawn so it leaves the scene hierarchy it was
+		// attached to.
+		this.DesParent(obj);
+		this.pool.Despawn(obj);
+	}
+
+	public void DespawnAll()
+	{
+		this.pool.DespawnAll();
+	}
+
+	public void DestroyPool()
+	{
+		this.DespawnAll();
+		this.pool.DestroyPool();
+	}
+}
