@@ -3,6 +3,16 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 
+    /// <summary>
+    /// The values match info.type in the gun table; the cast in GetGunType depends on them.
+    /// </summary>
+    public enum GunType
+    {
+        Single_Shot = 1,
+        Semi_Automatic = 2,
+        Automatic = 3
+    }
+
 /// <summary>
 /// Scope touch area: a press aims (after the gun's aiming animation), a drag pans the shoot camera
 /// within the clamp box, and a release fires according to the gun type.
@@ -306,16 +316,6 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
     }
 
     #region 射击动作（单发. 连发）
-    /// <summary>
-    /// The values match info.type in the gun table; the cast in GetGunType depends on them.
-    /// </summary>
-    enum GunType
-    {
-        Single_Shot = 1,
-        Semi_Automatic = 2,
-        Automatic = 3
-    }
-
     float motility = 10f;
     void GetGunType()
     {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using FairyGUI;
+using FairyGUI.Utils;
 
 namespace JiaoXue
 {

@@ -2,6 +2,7 @@ namespace QianDao
 {
 	using UnityEngine;
 	using FairyGUI;
+	using FairyGUI.Utils;
 
 	/// <summary>
 	/// The seventh-day reward tile, kept apart from the regular calendar cells.

@@ -2,6 +2,7 @@ namespace QiangXieKu
 {
 	using UnityEngine;
 	using FairyGUI;
+	using FairyGUI.Utils;
 
 	/// <summary>
 	/// Root of the armoury screen; it wraps the main component held at child 1.
