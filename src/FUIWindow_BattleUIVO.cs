@@ -318,7 +318,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
 
     public void UpdateLevelPanel()
     {
-        _fui.m_Com_guanka.UpdateData(true);
+        _fui.m_Com_guanka.UpdateData(false);
     }
 
     private void HitEnemey(Notification notif)

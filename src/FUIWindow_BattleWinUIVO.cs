@@ -170,7 +170,7 @@ public class FUIWindow_BattleWinUIVO : FUIWindowBase
             UserDataManager.AddCurrency(CurrencyType.gold, awardGold);
         }
         UserDataManager.SaveAllData();
-        UIUtils.LoadLevel();
+        UIUtils.LoadLevel(false);
         UIUtils.BattleWinToMain();
 
         if (!RedPackManager.isNewPeopleWindowProcess)
@@ -182,7 +182,7 @@ public class FUIWindow_BattleWinUIVO : FUIWindowBase
             {
                 SingleBase<TutorialManager>.Instance().Check_First_Hongbao_Start();
              
-                SingleBase<RedPackManager>.Instance().ShowRedPacket(TeldanexRedPacketManager.RedPacketType.newPeople);
+                SingleBase<RedPackManager>.Instance().ShowRedPacket(TeldanexRedPacketManager.RedPacketType.newPeople, UserDataManager.User.level);
             }
         }
     }

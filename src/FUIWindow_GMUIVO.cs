@@ -23,11 +23,14 @@ public class FUIWindow_GMUIVO : FUIWindowBase
     public override void InitOnAwake()
     {
         _fui.m_btn_close.onClick.Add(OnClose);
+        _fui.m_input.onFocusIn.Add(InPut);
+        _fui.m_input.onChanged.Add(InPutChange);
     }
 
     public override void ReStart()
     {
-        OnClose();
+        _onUpdate = true;
+        SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(Update());
     }
 
     IEnumerator Update()

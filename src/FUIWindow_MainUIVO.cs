@@ -31,6 +31,7 @@ public class FUIWindow_MainUIVO : FUIWindowBase
 
     public override void InitOnAwake()
     {
+        SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(TestUpdate());
 
 
         // These server constants override the static defaults declared near the end of the class.

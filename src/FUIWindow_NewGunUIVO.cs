@@ -47,7 +47,7 @@ public class FUIWindow_NewGunUIVO : FUIWindowBase
         _fui.m_com.m_spine_point2.visible = true;
         Global.ShowUISpine(_fui.m_com, "spine_point2", Global.RES_SPINE_ID_NEW_GUN2, 100);
 
-        ADDataManager.ShowNativeAd();
+        ADDataManager.ShowNativeAd(true);
     }
 
     private void UpdateCurGun()

@@ -31,7 +31,7 @@ public class FUIWindow_OfflineUIVO: FUIWindowBase
 
         Global.ShowUISpine(_fui.m_com, "spine_point", Global.RES_SPINE_ID_COIN, 100);
 
-        ADDataManager.ShowNativeAd();
+        ADDataManager.ShowNativeAd(true);
     }
 
     public override void ReStart()

@@ -1,0 +1,209 @@
+// Stands in for FairyGUI's GComponent, GRoot, GButton, GLabel, GProgressBar, Controller and Transition.
+using System;
+using System.Collections.Generic;
+using FairyGUI.Utils;
+
+namespace FairyGUI
+{
+    public class GComponent : GObject
+    {
+        readonly List<GObject> _children = new List<GObject>();
+        internal readonly List<Controller> _controllers = new List<Controller>();
+        internal readonly List<Transition> _transitions = new List<Transition>();
+
+        public int numChildren { get { return _children.Count; } }
+
+        public List<Controller> Controllers { get { return _controllers; } }
+
+        public GObject AddChild(GObject child)
+        {
+            if (child.parent != null)
+                child.parent.RemoveChild(child);
+            int i = _children.Count;
+            while (i > 0 && _children[i - 1].sortingOrder > child.sortingOrder)
+                i--;
+            _children.Insert(i, child);
+            child.parent = this;
+            return child;
+        }
+
+        public GObject RemoveChild(GObject child, bool dispose = false)
+        {
+            int i = _children.IndexOf(child);
+            return i < 0 ? null : RemoveChildAt(i, dispose);
+        }
+
+        public GObject RemoveChildAt(int index, bool dispose = false)
+        {
+            GObject child = _children[index];
+            _children.RemoveAt(index);
+            child.parent = null;
+            if (dispose)
+                child.Dispose();
+            return child;
+        }
+
+        public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
+        {
+            if (endIndex < 0 || endIndex >= _children.Count)
+                endIndex = _children.Count - 1;
+            for (int i = beginIndex; i <= endIndex; i++)
+                RemoveChildAt(beginIndex, dispose);
+        }
+
+        public GObject GetChildAt(int index)
+        {
+            return _children[index];
+        }
+
+        public GObject GetChild(string name)
+        {
+            return _children.Find(c => c.name == name);
+        }
+
+        public Controller GetControllerAt(int index)
+        {
+            return _controllers[index];
+        }
+
+        public Transition GetTransitionAt(int index)
+        {
+            return _transitions[index];
+        }
+
+        public Transition GetTransition(string name)
+        {
+            return _transitions.Find(t => t.name == name);
+        }
+
+        // Called once the children, controllers and transitions from the package are in place.
+        public virtual void ConstructFromXML(XML xml)
+        {
+        }
+
+        public override void Dispose()
+        {
+            if (isDisposed)
+                return;
+            for (int i = _children.Count - 1; i >= 0; i--)
+                _children[i].Dispose();
+            base.Dispose();
+        }
+    }
+
+    public class GRoot : GComponent
+    {
+        static GRoot _inst;
+
+        public static GRoot inst { get { return _inst ?? (_inst = new GRoot { name = "GRoot" }); } }
+    }
+
+    public class GButton : GComponent
+    {
+    }
+
+    public class GLabel : GComponent
+    {
+    }
+
+    public class GProgressBar : GComponent
+    {
+        public double max = 100;
+        double _value;
+        GTweener _tweener;
+
+        public double value
+        {
+            get { return _value; }
+            set
+            {
+                if (_tweener != null)
+                    _tweener.Kill();
+                _value = value;
+            }
+        }
+
+        public GTweener TweenValue(double value, float duration)
+        {
+            if (_tweener != null)
+                _tweener.Kill();
+            return _tweener = GTween.To((float)_value, (float)value, duration).SetTarget(this, v => _value = v);
+        }
+    }
+
+    public class Controller
+    {
+        public readonly string name;
+        public readonly int pageCount;
+        int _selectedIndex;
+
+        public Controller(string name, int pageCount)
+        {
+            this.name = name;
+            this.pageCount = pageCount;
+        }
+
+        public int selectedIndex
+        {
+            get { return _selectedIndex; }
+            set
+            {
+                if (value < -1 || value >= pageCount)
+                    throw new Exception("Invalid selected index " + value + " of controller " + name);
+                _selectedIndex = value;
+            }
+        }
+
+        public void SetSelectedIndex(int value)
+        {
+            selectedIndex = value;
+        }
+    }
+
+    public delegate void PlayCompleteCallback();
+
+    public class Transition
+    {
+        public readonly string name;
+        readonly GComponent _owner;
+        readonly float _duration;
+        GTweener _tweener;
+        PlayCompleteCallback _onComplete;
+
+        public Transition(GComponent owner, string name, float duration)
+        {
+            _owner = owner;
+            this.name = name;
+            _duration = duration;
+        }
+
+        public bool playing { get { return _tweener != null && !_tweener.killed; } }
+
+        public void Play()
+        {
+            Play(null);
+        }
+
+        // A new play first ends the running one (its callback runs); the callback comes after the
+        // duration, and never once the owner is disposed.
+        public void Play(PlayCompleteCallback onComplete)
+        {
+            if (playing)
+            {
+                _tweener.Kill();
+                Complete();
+            }
+            _onComplete = onComplete;
+            _tweener = GTween.To(0, 1, _duration).SetTarget(_owner, null).OnComplete(Complete);
+        }
+
+        void Complete()
+        {
+            _tweener = null;
+            PlayCompleteCallback cb = _onComplete;
+            _onComplete = null;
+            if (cb != null)
+                cb();
+        }
+    }
+}
