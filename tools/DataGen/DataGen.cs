@@ -63,15 +63,18 @@ static class DataGen
 
 	static void Sounds()
 	{
-		var names = new List<string>(Enum.GetNames<SoundId>());
-		names.AddRange(Enum.GetNames<Snd>());
-		foreach (string name in names)
-		{
-			int id = Enum.TryParse(name, out SoundId s) ? (int)s : (int)Enum.Parse<Snd>(name);
-			bool bgm = name.EndsWith("bgm");
-			Res(8000 + id, "Sound/", name);
-			pd.SoundInfoPODic[id] = new SoundInfoPO { id = id, tip = name, resId = 8000 + id, poolsize = bgm ? 1 : 3, type = bgm ? 1 : 0, repeatType = bgm ? 1 : 0, volume = bgm ? 0.6f : 1 };
-		}
+		foreach (SoundId s in Enum.GetValues<SoundId>())
+			Sound((int)s, s.ToString());
+		foreach (Snd s in Enum.GetValues<Snd>())
+			Sound((int)s, s.ToString());
+	}
+
+	// Its clip is the ResPrefabInfoPO row 8000 + id (a blank AudioClip); the two music rows loop.
+	static void Sound(int id, string name)
+	{
+		bool bgm = name.EndsWith("bgm");
+		Res(8000 + id, "Sound/", name);
+		pd.SoundInfoPODic[id] = new SoundInfoPO { id = id, tip = name, resId = 8000 + id, poolsize = bgm ? 1 : 3, type = bgm ? 1 : 0, repeatType = bgm ? 1 : 0, volume = bgm ? 0.6f : 1 };
 	}
 
 	static void Gun(GunInfoPO g)
@@ -103,7 +106,7 @@ static class DataGen
 
 	static void Guns()
 	{
-		Gun(new GunInfoPO { id = 101, name = "狙击枪", des = "一枪一个，弹无虚发", resbId = 3001, suitId = 1, type = 1, atk = 100, capacity = 5, bulletSpeed = 500, firingRate = 0.5f, loadSpeed = 1, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 2, 2 } });
+		Gun(new GunInfoPO { id = 101, name = "狙击枪", des = "一枪一个，弹无虚发", resbId = 3001, suitId = 1, type = 1, atk = 100, capacity = 1, bulletSpeed = 500, firingRate = 0.5f, loadSpeed = 1, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 2, 2 } });
 		Gun(new GunInfoPO { id = 102, name = "突击步枪", des = "连续射击，火力压制", resbId = 3002, type = 2, unlockodds = 50, atk = 60, capacity = 8, bulletSpeed = 400, firingRate = 0.2f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 4, 3 } });
 		Gun(new GunInfoPO { id = 103, name = "冲锋枪", des = "按住自动连射", resbId = 3002, type = 3, unlockodds = 50, atk = 40, capacity = 12, bulletSpeed = 400, firingRate = 0.15f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 1, 5, 4 } });
 		Gun(new GunInfoPO { id = 201, name = "火箭筒", des = "爆炸范围伤害", resbId = 3003, type = 1, bulletType = 1, boomRange = 4, boomForce = 500, tryGun = 1, atk = 300, capacity = 3, bulletSpeed = 60, firingRate = 1, loadSpeed = 1, bulletResId = 302, sound_gun_fire = (int)Snd.rocket_fire, _defLevel = { 5, 1, 2 } });
@@ -162,7 +165,7 @@ static class DataGen
 		pd.SignInfoPODic[day] = new SignInfoPO { id = day, des = des, rewardType = type, rewardId = rewardId, icon = icon };
 	}
 
-	// Three stages; the award of a stage is twenty times its target, at least 100 gold.
+	// Three stages; a stage awards twenty times its target in gold, 100 to 2000.
 	static void Achievement(AchievementType type, string des, params int[] nums)
 	{
 		var po = new AchievementInfoPO { id = (int)type, des = des };
@@ -274,7 +277,7 @@ static class DataGen
 		td.elements.Add(El(id, x, y, z));
 	}
 
-	// Roles face the camera; one with a path walks it back and forth (hover) along x, 6 long, centred at (0, y, z).
+	// Roles face the camera.
 	static RoleData Role(TerrainData td, float x, float y, float z, int id = 5001)
 	{
 		var r = new RoleData { objectId = id, position = V(x, y, z), quaternion = Q(0, 1, 0, 0), scale = V(1, 1, 1) };
@@ -282,7 +285,8 @@ static class DataGen
 		return r;
 	}
 
-	static void Walk(RoleData r, RoleMoveType move, float y, float z)
+	// The role walks back and forth (hover) along x on a path 6 long centred where it stands.
+	static void Walk(RoleData r, RoleMoveType move)
 	{
 		r.pathType = RolePathType.hover;
 		r.moveType = move;
@@ -290,7 +294,7 @@ static class DataGen
 		r.forward = true;
 		r.moveSpeed = move == RoleMoveType.run ? 3 : 1.5f;
 		r.waitTime = 1;
-		r.curve = new BezierSpline { cacheDensity = 60, totalLength = 6, localPosition = V(0, y, z), localScale = V(1, 1, 1), localQuaternion = Q(0, 0, 0, 1),
+		r.curve = new BezierSpline { cacheDensity = 60, totalLength = 6, localPosition = r.position, localScale = V(1, 1, 1), localQuaternion = Q(0, 0, 0, 1),
 			curves = new List<BezierCurve> { new BezierCurve { a = V(-3, 0, 0), b = V(-1, 0, 0), c = V(1, 0, 0), d = V(3, 0, 0) } },
 			quaternions = new List<ProptoVector4> { Q(0, 0, 0, 1), Q(0, 0, 0, 1) }, auto = new List<float> { 0, 0 } };
 	}
@@ -306,11 +310,11 @@ static class DataGen
 		Role(p, 3, 0, 12);
 		Prop(p, 2001, 1.5f, 0, 13);
 		Prop(p, 2002, -3, 0, 10);
-		Walk(Role(p, 0, 3.5f, 18, 5002), RoleMoveType.walk, 3.5f, 18);
+		Walk(Role(p, 0, 3.5f, 18, 5002), RoleMoveType.walk);
 		Save(p);
 		p = Page(2, 1);
 		Role(p, 0, 0, 10);
-		Walk(Role(p, 0, 0, 16), RoleMoveType.walk, 0, 16);
+		Walk(Role(p, 0, 0, 16), RoleMoveType.walk);
 		Role(p, 3, 0, 13).moveType = RoleMoveType.downWalk;
 		Save(p);
 		p = Page(2, 2);
@@ -319,8 +323,7 @@ static class DataGen
 		Prop(p, 2002, 2.5f, 0, 11);
 		Save(p);
 		p = Page(2, 3);
-		Prop(p, 2005, 0, 0.8f, 12);
-		Prop(p, 2003, 0, 0.8f, 12);
+		Prop(p, 2003, 0, 0, 12);
 		Prop(p, 2003, -2.5f, 0, 14);
 		Prop(p, 2003, 2.5f, 0, 14);
 		Save(p);
@@ -328,14 +331,14 @@ static class DataGen
 		Role(p, 0, 0, 10);
 		Prop(p, 2005, 3, 1.5f, 14);
 		Role(p, 3, 1.55f, 14);
-		Walk(Role(p, 0, 0, 18), RoleMoveType.run, 0, 18);
+		Walk(Role(p, 0, 0, 18), RoleMoveType.run);
 		Save(p);
 		p = Page(3, 2);
 		Role(p, 0, 0, 12);
 		Role(p, -3, 0, 12);
 		Prop(p, 2001, -1.5f, 0, 14);
 		Prop(p, 2001, -5, 0, 15);
-		Walk(Role(p, 0, 3.5f, 18, 5002), RoleMoveType.walk, 3.5f, 18);
+		Walk(Role(p, 0, 3.5f, 18, 5002), RoleMoveType.walk);
 		Save(p);
 		p = Page(4, 1);
 		Role(p, 0, 0, 10);
