@@ -53,6 +53,8 @@ public class AchievementUtils
     {
         UserDataManager.User.achievements[id - 1] = value;
         UserDataManager.SaveUser();
+        if (GetStatus(value) == 1)
+            NotificationCenter.DefaultCenter().PostNotification(NotifName.ACHIEVEMENT_STATE);
     }
 
 
@@ -179,16 +181,15 @@ public class AchievementUtils
     }
 
     /// <summary>
-    /// MakeValue has a side effect: any status-1 value fires the success event and notification,
-    /// including repeated saves of an unclaimed entry. Times are capped at 99999 so the packed
-    /// value stays inside int range.
+    /// MakeValue has a side effect: any status-1 value fires the success event, including
+    /// repeated saves of an unclaimed entry; UpdateInfo notifies once the value is stored. Times
+    /// are capped at 99999 so the packed value stays inside int range.
     /// </summary>
     private static int MakeValue(int id,int times,int status,int stage)
     {
         if(status == 1)
         {
             Statistics.AchievementSucceed(id);
-            NotificationCenter.DefaultCenter().PostNotification(NotifName.ACHIEVEMENT_STATE);
         }
 
         if (times > 99999)

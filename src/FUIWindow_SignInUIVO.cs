@@ -86,6 +86,10 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 				{
 					this._fui.m_com.m_sign_seven.m_titile.text = value.des;
 					this._fui.m_com.m_sign_seven.m_icon.url = UIPackage.GetItemURL("签到", value.icon);
+					if (data.canget)
+					{
+						this._curSignData = data;
+					}
 				}
 				// This runs after the day's item has been filled in, so _curInfo matches the day
 				// that _curSignData points at.

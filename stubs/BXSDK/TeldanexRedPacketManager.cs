@@ -125,6 +125,11 @@ public class TeldanexRedPacketManager
         File.WriteAllText(SavePath, JsonMapper.ToJson(_save));
     }
 
+    static bool Offline
+    {
+        get { return Environment.GetEnvironmentVariable("GAME_OFFLINE") != null; }
+    }
+
     bool SignedToday
     {
         get { return _save.signDate == Today; }
@@ -136,8 +141,11 @@ public class TeldanexRedPacketManager
         get { return SignedToday ? _save.signDays : _save.signDays + 1; }
     }
 
+    // null while the server is out of reach (env GAME_OFFLINE set), as when its list never came.
     public GetSingListRespose[] GetSignList()
     {
+        if (Offline)
+            return null;
         GetSingListRespose[] list = new GetSingListRespose[SIGN_DAYS];
         for (int i = 0; i < SIGN_DAYS; i++)
             list[i] = new GetSingListRespose { day = i + 1, canget = i + 1 == CurrentSignDay, isalreadyget = i + 1 <= _save.signDays };
@@ -162,7 +170,7 @@ public class TeldanexRedPacketManager
 
     public bool SignBulb()
     {
-        return !SignedToday && _save.signDays < SIGN_DAYS;
+        return !Offline && !SignedToday && _save.signDays < SIGN_DAYS;
     }
 
     public void GetAward(int day, Action<int, string, bool> callBack)

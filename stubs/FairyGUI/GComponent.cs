@@ -167,14 +167,17 @@ namespace FairyGUI
         public readonly string name;
         readonly GComponent _owner;
         readonly float _duration;
+        readonly string[] _shows;
         GTweener _tweener;
         PlayCompleteCallback _onComplete;
 
-        public Transition(GComponent owner, string name, float duration)
+        // shows: the children it makes visible while it plays and hides at its end.
+        public Transition(GComponent owner, string name, float duration, string[] shows)
         {
             _owner = owner;
             this.name = name;
             _duration = duration;
+            _shows = shows;
         }
 
         public bool playing { get { return _tweener != null && !_tweener.killed; } }
@@ -194,12 +197,20 @@ namespace FairyGUI
                 Complete();
             }
             _onComplete = onComplete;
+            Show(true);
             _tweener = GTween.To(0, 1, _duration).SetTarget(_owner, null).OnComplete(Complete);
+        }
+
+        void Show(bool show)
+        {
+            foreach (string n in _shows)
+                _owner.GetChild(n).visible = show;
         }
 
         void Complete()
         {
             _tweener = null;
+            Show(false);
             PlayCompleteCallback cb = _onComplete;
             _onComplete = null;
             if (cb != null)

@@ -124,11 +124,12 @@ namespace FairyGUI
                 if (w[0] == "controller")
                     com._controllers.Add(new Controller(w[1], int.Parse(w[2])));
                 else if (w[0] == "transition")
-                    com._transitions.Add(new Transition(com, w[1], float.Parse(w[2], CultureInfo.InvariantCulture)));
+                    com._transitions.Add(new Transition(com, w[1], float.Parse(w[2], CultureInfo.InvariantCulture), w[3..]));
                 else if (w[0] == "child")
                 {
                     GObject child = CreateChild(item.owner, w);
                     child.name = w[2];
+                    child.visible = Array.IndexOf(w, "hidden", 3) < 0;
                     com.AddChild(child);
                 }
             }
@@ -143,7 +144,7 @@ namespace FairyGUI
                 case "image": return new GImage();
                 case "graph": return new GGraph();
                 case "loader": return new GLoader();
-                case "text": case "richtext": return new GTextField();
+                case "text": case "richtext": return new GTextField { text = w.Length > 3 && w[3] != "hidden" ? w[3] : null };
                 case "input": return new GTextInput();
                 case "group": return new GGroup();
                 case "list":

@@ -29,7 +29,8 @@ public static class Program
   drag <dx> <dy>   move that touch by dx, dy pixels
   up               release the touch (fires)
   wait <seconds>   run that much game time
-  tree             print the visible UI tree: index, name, [kind], text, controller pages
+  tree             print the visible UI tree: index, name, [kind], text, controller pages; then
+                   the music and whether it is on (each sound prints a line as it plays)
   pause | resume   send the app to the background and back (OnApplicationPause)
   quit             leave the app (it is paused first, as a phone does) and end
   help             this text
@@ -120,9 +121,14 @@ Argument -q mutes the game's log.";
 	static string Boot()
 	{
 		EngineLoop.SceneBuilder = Build;
+		EngineLoop.SoundPlayed = s => Say("sound " + s.clip.name + (s.mute ? " (muted)" : ""));
 		SceneManager.LoadScene(0);
+		// A frame takes real time, as on a phone, so that the loading's worker thread gets its turn.
 		for (float t = 0; t < 120f && !MenuUp() && !Ended; t += Dt)
+		{
 			Frame();
+			System.Threading.Thread.Sleep(1);
+		}
 		Frames(1f);
 		Say(MenuUp() ? string.Format(CultureInfo.InvariantCulture, "main menu up at {0:0.0} s", Time.time) : "the main menu did not come up");
 		return Flush();
@@ -148,7 +154,12 @@ Argument -q mutes the game's log.";
 			case "drag": Touch(1, Num(n[0]), Num(n[1])); break;
 			case "up": Touch(2, 0, 0); break;
 			case "wait": Frames(Num(arg)); return;
-			case "tree": Tree(GRoot.inst, ""); return;
+			case "tree":
+				Tree(GRoot.inst, "");
+				foreach (AudioSource s in Object.FindObjectsOfType<AudioSource>())
+					if (s.loop)
+						Say("music " + s.clip.name + (s.mute ? " off" : " on"));
+				return;
 			case "pause":
 				_paused = true;
 				EngineLoop.Pause(true);

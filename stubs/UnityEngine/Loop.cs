@@ -16,6 +16,8 @@ namespace UnityEngine
 
         /// <summary>Called with (buildIndex, name) when a scene loads, after the old scene's objects are destroyed.</summary>
         public static Action<int, string> SceneBuilder;
+        /// <summary>Called when an AudioSource plays.</summary>
+        public static Action<AudioSource> SoundPlayed;
         /// <summary>Set by Application.Quit.</summary>
         public static bool QuitRequested;
         /// <summary>false mutes Debug.Log/LogWarning/LogError.</summary>

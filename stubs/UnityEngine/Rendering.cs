@@ -164,8 +164,8 @@ namespace UnityEngine
         public float volume = 1f;
         public bool mute;
         public bool loop;
-        public void Play() { }
-        public void PlayDelayed(float delay) { }
+        public void Play() { EngineLoop.SoundPlayed?.Invoke(this); }
+        public void PlayDelayed(float delay) { EngineLoop.SoundPlayed?.Invoke(this); }
     }
 
     // Java calls work only on Android.

@@ -35,8 +35,8 @@ static class Play
 	}
 
 	/// <summary>
-	/// The line that the tree command prints for the object at this path of child names, e.g.
-	/// "MainUI/goldbar/gold"; null when the path is not in the tree.
+	/// The line that the tree command prints for the object at this path of child names or indexes,
+	/// e.g. "MainUI/goldbar/gold"; null when the path is not in the tree.
 	/// </summary>
 	public static string At(string tree, string path)
 	{
@@ -51,7 +51,7 @@ static class Play
 				continue;
 			if (indent < depth)
 				return null;
-			if (w[1] == names[depth] && ++depth == names.Length)
+			if ((w[1] == names[depth] || w[0] == names[depth]) && ++depth == names.Length)
 				return t;
 		}
 		return null;
