@@ -30,11 +30,7 @@ public class FUIPopupManager : SingleBase<FUIPopupManager>
 
 	public static void Close(FUIWindowId id, bool isAni)
 	{
-		FUIWindowBase window = Instance()._windows.Find(w => w.Id == id);
-		if (window != null)
-		{
-			Instance().Remove(window, isAni);
-		}
+		Instance().Remove(Instance()._windows.Find(w => w.Id == id), isAni);
 	}
 
 	private void Open(FUIWindowId id, object param)

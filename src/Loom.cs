@@ -10,8 +10,6 @@ public class Loom : SingleMonoBase<Loom>
 {
     private static List<Action> _queued = new List<Action>();
 
-    private List<Action> _running = new List<Action>();
-
     public static void RunAsync(Action action)
     {
         GetInstance();
@@ -41,15 +39,15 @@ public class Loom : SingleMonoBase<Loom>
 
     protected override void Update()
     {
+        Action[] running;
         lock (_queued)
         {
-            _running.AddRange(_queued);
+            running = _queued.ToArray();
             _queued.Clear();
         }
-        foreach (Action action in _running)
+        foreach (Action action in running)
         {
             action();
         }
-        _running.Clear();
     }
 }

@@ -17,13 +17,10 @@ public enum ResourceScope
 /// </summary>
 public class ResourceManagerCenter : SingleMonoBase<ResourceManagerCenter>
 {
-    private ResourceLoaderType _loaderType;
-
     private Dictionary<string, Object> _assets = new Dictionary<string, Object>();
 
     public void Init(ResourceLoaderType loaderType)
     {
-        _loaderType = loaderType;
     }
 
     /// <summary>
@@ -53,14 +50,7 @@ public class ResourceManagerCenter : SingleMonoBase<ResourceManagerCenter>
     /// </summary>
     public IEnumerator LoadAssetAsyncToMemory(string path, string bundleName, ResourceScope scope = ResourceScope.All)
     {
-        if (!_assets.ContainsKey(path))
-        {
-            Object asset = Resources.Load(path);
-            if (asset != null)
-            {
-                _assets[path] = asset;
-            }
-        }
+        LoadAssetToMemory<Object>(path, bundleName);
         yield break;
     }
 

@@ -2,7 +2,6 @@ namespace ChengJiu
 {
 	using FairyGUI;
 	using FairyGUI.Utils;
-	using UnityEngine;
 
 	public class UI_AchievementUI : GComponent
 	{
@@ -15,10 +14,6 @@ namespace ChengJiu
 			return (UI_AchievementUI)UIPackage.CreateObject("成就","AchievementUI");
 		}
 
-		public UI_AchievementUI()
-		{
-		}
-
 		public override void ConstructFromXML(XML xml)
 		{
 			base.ConstructFromXML(xml);
@@ -26,12 +21,6 @@ namespace ChengJiu
 			// Child 0 is the unbound background.
 			m_btn_back = (AllGlobal.UI_Btn_Home)GetChildAt(1);
 			m_list = (GList)GetChildAt(2);
-		}
-
-		public override void Dispose()
-		{
-			NotificationCenter.DefaultCenter().RemoveObserver(this);
-			base.Dispose();
 		}
 	}
 }

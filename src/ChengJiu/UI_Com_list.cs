@@ -54,10 +54,6 @@ namespace ChengJiu
 			return (UI_Com_list)UIPackage.CreateObject("成就","Com_list");
 		}
 
-		public UI_Com_list()
-		{
-		}
-
 		public override void ConstructFromXML(XML xml)
 		{
 			base.ConstructFromXML(xml);
@@ -69,12 +65,6 @@ namespace ChengJiu
 			m_award = (GTextField)GetChildAt(4);
 			m_btn_get = (AllGlobal.UI_Btn_Lv_1)GetChildAt(5);
 			m_img_done = (GImage)GetChildAt(6);
-		}
-
-		public override void Dispose()
-		{
-			NotificationCenter.DefaultCenter().RemoveObserver(this);
-			base.Dispose();
 		}
 	}
 }

@@ -2,25 +2,14 @@ namespace HongBao
 {
 	using FairyGUI;
 	using FairyGUI.Utils;
-	using UnityEngine;
 	
 	public class UI_ClockInTaskCom : GComponent
 	{
-		public const string URL = "ui://4e681sndjqzyh";
-
 		public GTextField m_finishTip;
 		public GTextField m_dakajindu;
 		public GTextField m_dayCount;
 		public GTextField m_text1;
 		public UI_Com_daka m_daka;
-		public static UI_ClockInTaskCom CreateInstance()
-		{
-			return (UI_ClockInTaskCom)UIPackage.CreateObject("红包","ClockInTaskCom");
-		}
-
-		public UI_ClockInTaskCom()
-		{
-		}
 
 		public override void ConstructFromXML(XML xml)
 		{
@@ -32,12 +21,6 @@ namespace HongBao
 			m_dayCount = (GTextField)GetChildAt(3);
 			m_text1 = (GTextField)GetChildAt(4);
 			m_daka = (UI_Com_daka)GetChildAt(5);
-		}
-
-		public override void Dispose()
-		{
-			NotificationCenter.DefaultCenter().RemoveObserver(this);
-			base.Dispose();
 		}
 	}
 }

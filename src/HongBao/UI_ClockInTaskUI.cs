@@ -2,20 +2,13 @@ namespace HongBao
 {
 	using FairyGUI;
 	using FairyGUI.Utils;
-	using UnityEngine;
 	
 	public class UI_ClockInTaskUI : GComponent
 	{
-		public const string URL = "ui://4e681sndjqzyg";
-
 		public UI_ClockInTaskCom m_com;
 		public static UI_ClockInTaskUI CreateInstance()
 		{
 			return (UI_ClockInTaskUI)UIPackage.CreateObject("红包","ClockInTaskUI");
-		}
-
-		public UI_ClockInTaskUI()
-		{
 		}
 
 		public override void ConstructFromXML(XML xml)
@@ -24,12 +17,6 @@ namespace HongBao
 
 			// No mask: the panel sits on the money screen and must not block it.
 			m_com = (UI_ClockInTaskCom)GetChildAt(0);
-		}
-
-		public override void Dispose()
-		{
-			NotificationCenter.DefaultCenter().RemoveObserver(this);
-			base.Dispose();
 		}
 	}
 }

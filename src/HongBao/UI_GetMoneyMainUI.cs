@@ -2,20 +2,13 @@ namespace HongBao
 {
 	using FairyGUI;
 	using FairyGUI.Utils;
-	using UnityEngine;
 	
 	public class UI_GetMoneyMainUI : GComponent
 	{
-		public const string URL = "ui://4e681sndjqzy2";
-
 		public UI_GetMoneyMainCom m_com;
 		public static UI_GetMoneyMainUI CreateInstance()
 		{
 			return (UI_GetMoneyMainUI)UIPackage.CreateObject("红包","GetMoneyMainUI");
-		}
-
-		public UI_GetMoneyMainUI()
-		{
 		}
 
 		public override void ConstructFromXML(XML xml)
@@ -24,12 +17,6 @@ namespace HongBao
 
 			// Child 0 is the unbound background.
 			m_com = (UI_GetMoneyMainCom)GetChildAt(1);
-		}
-
-		public override void Dispose()
-		{
-			NotificationCenter.DefaultCenter().RemoveObserver(this);
-			base.Dispose();
 		}
 	}
 }

@@ -27,34 +27,17 @@ public class BXSDKConfig
 }
 
 // Runs the SDK's answers on the main thread at the next frame, as a callback from the device would come.
-internal class BXSDKRunner : MonoBehaviour
+static class BXSDKRunner
 {
-    static BXSDKRunner _instance;
-    static readonly List<Action> _queue = new List<Action>();
-
     internal static void Post(Action action)
     {
-        if (_instance == null)
-        {
-            GameObject go = new GameObject("[BXSDK]");
-            DontDestroyOnLoad(go);
-            _instance = go.AddComponent<BXSDKRunner>();
-        }
-        _queue.Add(action);
-    }
-
-    void Update()
-    {
-        Action[] actions = _queue.ToArray();
-        _queue.Clear();
-        foreach (Action action in actions)
-            action();
+        Loom.GetInstance();
+        Loom.QueueOnMainThread(action);
     }
 }
 
 public class BXUserInfo
 {
-    public string userId;
 }
 
 public class BXNotifyDataBean
@@ -68,7 +51,7 @@ public static class BXSDK
     public static void Login(Action<int, string, BXUserInfo> callback, string version)
     {
         BXSDKLogUtil.DebugLog("login, version " + version);
-        callback(1, "", new BXUserInfo { userId = "local" });
+        callback(1, "", new BXUserInfo());
     }
 
     public static void RequestOLParameter(Action<int, string> callback)

@@ -35,6 +35,11 @@ public static class BXDateUtil
 {
     const string LAST_DAY_KEY = "BXDateUtil.lastDay";
 
+    internal static string Today
+    {
+        get { return DateTime.Today.ToString("yyyy-MM-dd"); }
+    }
+
     public static long CurrentMs()
     {
         return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
@@ -48,7 +53,7 @@ public static class BXDateUtil
     // Whether the previous call fell on today too; the day is kept in PlayerPrefs.
     public static bool IsSameDay()
     {
-        string today = DateTime.Today.ToString("yyyy-MM-dd");
+        string today = Today;
         bool same = PlayerPrefs.GetString(LAST_DAY_KEY) == today;
         PlayerPrefs.SetString(LAST_DAY_KEY, today);
         return same;

@@ -109,11 +109,6 @@ public class TeldanexRedPacketManager
         get { return Application.persistentDataPath + "/redpacket.json"; }
     }
 
-    static string Today
-    {
-        get { return DateTime.Today.ToString("yyyy-MM-dd"); }
-    }
-
     public RedUser User
     {
         get { return _save.user; }
@@ -132,7 +127,7 @@ public class TeldanexRedPacketManager
 
     bool SignedToday
     {
-        get { return _save.signDate == Today; }
+        get { return _save.signDate == BXDateUtil.Today; }
     }
 
     // The day (1..7) the list shows as today's; 8 once all seven were claimed before today.
@@ -147,8 +142,9 @@ public class TeldanexRedPacketManager
         if (Offline)
             return null;
         GetSingListRespose[] list = new GetSingListRespose[SIGN_DAYS];
+        int today = CurrentSignDay;
         for (int i = 0; i < SIGN_DAYS; i++)
-            list[i] = new GetSingListRespose { day = i + 1, canget = i + 1 == CurrentSignDay, isalreadyget = i + 1 <= _save.signDays };
+            list[i] = new GetSingListRespose { day = i + 1, canget = i + 1 == today, isalreadyget = i + 1 <= _save.signDays };
         return list;
     }
 
@@ -161,9 +157,9 @@ public class TeldanexRedPacketManager
     // True at most once a day, when today's award can be claimed.
     public bool CanSignWindowAutoShow()
     {
-        if (_save.autoShowDate == Today)
+        if (_save.autoShowDate == BXDateUtil.Today)
             return false;
-        _save.autoShowDate = Today;
+        _save.autoShowDate = BXDateUtil.Today;
         Save();
         return SignBulb();
     }
@@ -181,7 +177,7 @@ public class TeldanexRedPacketManager
             if (award)
             {
                 _save.signDays++;
-                _save.signDate = Today;
+                _save.signDate = BXDateUtil.Today;
                 Save();
             }
             callBack(award ? (int)RedPacketCode.SUCESS : 0, award ? "" : "今天已经签到", award);
@@ -226,9 +222,9 @@ public class TeldanexRedPacketManager
 
     void RollClockIn()
     {
-        if (_save.clockDate == Today)
+        if (_save.clockDate == BXDateUtil.Today)
             return;
-        _save.clockDate = Today;
+        _save.clockDate = BXDateUtil.Today;
         User.clockin.dktodaynum = 0;
         Save();
     }

@@ -8,12 +8,10 @@ namespace FairyGUI
     public class GComponent : GObject
     {
         readonly List<GObject> _children = new List<GObject>();
-        internal readonly List<Controller> _controllers = new List<Controller>();
+        public readonly List<Controller> Controllers = new List<Controller>();
         internal readonly List<Transition> _transitions = new List<Transition>();
 
         public int numChildren { get { return _children.Count; } }
-
-        public List<Controller> Controllers { get { return _controllers; } }
 
         public GObject AddChild(GObject child)
         {
@@ -27,10 +25,10 @@ namespace FairyGUI
             return child;
         }
 
-        public GObject RemoveChild(GObject child, bool dispose = false)
+        public GObject RemoveChild(GObject child)
         {
             int i = _children.IndexOf(child);
-            return i < 0 ? null : RemoveChildAt(i, dispose);
+            return i < 0 ? null : RemoveChildAt(i);
         }
 
         public GObject RemoveChildAt(int index, bool dispose = false)
@@ -63,7 +61,7 @@ namespace FairyGUI
 
         public Controller GetControllerAt(int index)
         {
-            return _controllers[index];
+            return Controllers[index];
         }
 
         public Transition GetTransitionAt(int index)
@@ -182,14 +180,9 @@ namespace FairyGUI
 
         public bool playing { get { return _tweener != null && !_tweener.killed; } }
 
-        public void Play()
-        {
-            Play(null);
-        }
-
         // A new play first ends the running one (its callback runs); the callback comes after the
         // duration, and never once the owner is disposed.
-        public void Play(PlayCompleteCallback onComplete)
+        public void Play(PlayCompleteCallback onComplete = null)
         {
             if (playing)
             {

@@ -20,7 +20,6 @@ namespace FairyGUI
 
         public bool enabled
         {
-            get { return !grayed && touchable; }
             set { grayed = !value; touchable = value; }
         }
 
@@ -101,22 +100,13 @@ namespace FairyGUI
 
     public class GLoader : GObject
     {
-        public string url;
-
-        public string icon
-        {
-            get { return url; }
-            set { url = value; }
-        }
+        public string url, icon;
     }
 
     public class GGraph : GObject
     {
-        GoWrapper _nativeObject;
-
         public void SetNativeObject(GoWrapper obj)
         {
-            _nativeObject = obj;
         }
     }
 
@@ -137,6 +127,6 @@ namespace FairyGUI
 
     public static class UIConfig
     {
-        public static string defaultFont = "";
+        public static string defaultFont;
     }
 }

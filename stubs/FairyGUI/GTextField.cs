@@ -6,21 +6,16 @@ namespace FairyGUI
 {
     public enum AutoSizeType
     {
-        None,
-        Both,
-        Height,
-        Shrink
     }
 
     public class TextFormat
     {
-        public int size = 12;
     }
 
     public class GTextField : GObject
     {
-        public TextFormat textFormat = new TextFormat();
-        public AutoSizeType autoSize = AutoSizeType.Both;
+        public TextFormat textFormat;
+        public AutoSizeType autoSize;
         public int maxWidth;
         string _text = "";
         Dictionary<string, string> _vars;
@@ -88,13 +83,13 @@ namespace FairyGUI
     public class TextField
     {
         public string text = "";
-        public TextFormat textFormat = new TextFormat();
+        public TextFormat textFormat;
         public AutoSizeType autoSize;
         public int maxWidth;
         public readonly List<LineInfo> lines = new List<LineInfo>();
 
-        // Lays the text out: a full-width character is as wide as the font size, others half;
-        // without auto width, a line breaks before it would pass maxWidth.
+        // Lays the text out: every text field sizes itself to its text (nothing sets autoSize), so
+        // a line ends only at a new line.
         public string htmlText
         {
             set
@@ -102,23 +97,13 @@ namespace FairyGUI
                 text = System.Net.WebUtility.HtmlDecode(Regex.Replace(value, "<[^>]*>", ""));
                 lines.Clear();
                 LineInfo line = new LineInfo();
-                float w = 0;
                 foreach (char c in text)
                 {
-                    float cw = c < 128 ? textFormat.size / 2f : textFormat.size;
-                    if (c != '\n' && autoSize != AutoSizeType.Both && maxWidth > 0 && line.charCount > 0 && w + cw > maxWidth)
-                    {
-                        lines.Add(line);
-                        line = new LineInfo();
-                        w = 0;
-                    }
                     line.charCount++;
-                    w += cw;
                     if (c == '\n')
                     {
                         lines.Add(line);
                         line = new LineInfo();
-                        w = 0;
                     }
                 }
                 lines.Add(line);

@@ -20,6 +20,7 @@ namespace FairyGUI
             public UIPackage owner;
             public string name, id, type;
             public readonly List<string[]> lines = new List<string[]>();
+            public string url { get { return "ui://" + owner.id + id; } }
         }
 
         // Reads the TextAsset at assetPath (e.g. "UI/ZhuJieMian"); adding it again returns the same package.
@@ -56,9 +57,9 @@ namespace FairyGUI
             return pkg;
         }
 
-        public static void RemovePackage(string packageIdOrName)
+        public static void RemovePackage(string assetPath)
         {
-            _packages.RemoveAll(p => p._assetPath == packageIdOrName || p.name == packageIdOrName || p.id == packageIdOrName);
+            _packages.RemoveAll(p => p._assetPath == assetPath);
         }
 
         static UIPackage GetPackage(string nameOrId)
@@ -77,14 +78,14 @@ namespace FairyGUI
         {
             UIPackage pkg = GetPackage(pkgName);
             PackageItem item;
-            return pkg != null && resName != null && pkg._items.TryGetValue(resName, out item) ? "ui://" + pkg.id + item.id : null;
+            return pkg != null && resName != null && pkg._items.TryGetValue(resName, out item) ? item.url : null;
         }
 
         internal static GObject CreateObjectFromURL(string url)
         {
             foreach (UIPackage pkg in _packages)
                 foreach (PackageItem item in pkg._items.Values)
-                    if ("ui://" + pkg.id + item.id == url)
+                    if (item.url == url)
                         return Create(item);
             throw new Exception("UI item not found: " + url);
         }
@@ -108,7 +109,7 @@ namespace FairyGUI
                 return new GImage { name = item.name };
             Type type;
             GComponent com;
-            if (UIObjectFactory._extensions.TryGetValue("ui://" + item.owner.id + item.id, out type))
+            if (UIObjectFactory._extensions.TryGetValue(item.url, out type))
                 com = (GComponent)Activator.CreateInstance(type);
             else if (item.type == "button")
                 com = new GButton();
@@ -122,7 +123,7 @@ namespace FairyGUI
             foreach (string[] w in item.lines)
             {
                 if (w[0] == "controller")
-                    com._controllers.Add(new Controller(w[1], int.Parse(w[2])));
+                    com.Controllers.Add(new Controller(w[1], int.Parse(w[2])));
                 else if (w[0] == "transition")
                     com._transitions.Add(new Transition(com, w[1], float.Parse(w[2], CultureInfo.InvariantCulture), w[3..]));
                 else if (w[0] == "child")
@@ -151,8 +152,7 @@ namespace FairyGUI
                     GList list = new GList();
                     if (w.Length > 3)
                     {
-                        PackageItem item = pkg.Resolve(w[3]);
-                        list.defaultItem = "ui://" + item.owner.id + item.id;
+                        list.defaultItem = pkg.Resolve(w[3]).url;
                     }
                     return list;
                 default: return Create(pkg.Resolve(w[3]));

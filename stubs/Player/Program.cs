@@ -226,7 +226,7 @@ Argument -q mutes the game's log.";
 
 	// Scenes: only the objects, components and inspector links the code looks up. Roots are built
 	// inactive and switched on together once wired, so Awake sees its inspector fields as in Unity.
-	static void Build(int index, string name)
+	static void Build(int index)
 	{
 		var roots = new List<GameObject>();
 		Func<string, Transform, GameObject> make = (n, parent) =>
@@ -313,7 +313,7 @@ Argument -q mutes the game's log.";
 			for (int i = c == null ? -1 : c.numChildren - 1; i >= 0; i--)
 			{
 				GObject k = c.GetChildAt(i);
-				if ((k.name == seg || "m_" + k.name == seg || k.GetType().Name == seg) && (next == null || !next.visible && k.visible))
+				if ((k.name == seg || "m_" + k.name == seg) && (next == null || !next.visible && k.visible))
 					next = k;
 			}
 			int index;
@@ -430,8 +430,7 @@ Argument -q mutes the game's log.";
 	static string Describe(GObject o)
 	{
 		var s = new StringBuilder();
-		PropertyInfo title = o is GTextField ? null : o.GetType().GetProperty("title");
-		string text = o is GTextField ? ((GTextField)o).text : title != null ? title.GetValue(o) as string : null;
+		string text = o is GTextField ? ((GTextField)o).text : null;
 		if (!string.IsNullOrEmpty(text))
 			s.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 		GProgressBar bar = o as GProgressBar;

@@ -68,7 +68,6 @@ public class Bezier3DSpline : MonoBehaviour
 
     public float TotalLength
     {
-        get { return totalLength; }
         set { totalLength = value; }
     }
 

@@ -5,10 +5,9 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    // Both eases follow an out-quad curve here (OutFlash's flashes are not drawn).
+    // OutFlash follows an out-quad curve here (its flashes are not drawn).
     public enum Ease
     {
-        OutQuad,
         OutFlash
     }
 

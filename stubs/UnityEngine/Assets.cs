@@ -18,13 +18,12 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly string[] textExts = { ".bytes", ".txt", ".json" };
-        static readonly string[] imageExts = { ".png", ".jpg", ".jpeg", ".tga" };
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-        // GameObject from <path>.prefab, TextAsset from <path>.bytes/.txt/.json; untyped, an image
-        // file gives a blank Texture2D; any other asked-for type is a blank placeholder (no art here).
+        // GameObject from <path>.prefab, TextAsset from <path>.bytes/.txt/.json; untyped, a .png
+        // gives a blank Texture2D; any other asked-for type is a blank placeholder (no art here).
         public static Object Load(string path, Type type)
         {
             string file = Path.Combine(Application.Root, "Resources", path);
@@ -35,11 +34,7 @@ namespace UnityEngine
                 foreach (string ext in textExts)
                     if (File.Exists(file + ext)) return new TextAsset(File.ReadAllBytes(file + ext)) { name = name };
             if (type == typeof(Object))
-            {
-                foreach (string ext in imageExts)
-                    if (File.Exists(file + ext)) return new Texture2D(0, 0) { name = name };
-                return null;
-            }
+                return File.Exists(file + ".png") ? new Texture2D(0, 0) { name = name } : null;
             if (type == typeof(GameObject) || type == typeof(TextAsset)) return null;
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
@@ -71,7 +66,7 @@ namespace UnityEngine
                 switch (p.Name)
                 {
                     case "tag": go.tag = v.GetString(); break;
-                    case "layer": go.layer = v.ValueKind == JsonValueKind.String ? LayerMask.NameToLayer(v.GetString()) : v.GetInt32(); break;
+                    case "layer": go.layer = LayerMask.NameToLayer(v.GetString()); break;
                     case "active": go.activeSelf = v.GetBoolean(); break;
                     case "position": t.localPosition = (Vector3)Convert(v, typeof(Vector3)); break;
                     case "rotation": t.localRotation = Quaternion.Euler((Vector3)Convert(v, typeof(Vector3))); break;
@@ -115,7 +110,7 @@ namespace UnityEngine
         static Type Resolve(string name)
         {
             if (types.TryGetValue(name, out Type t)) return t;
-            t = typeof(Object).Assembly.GetType("UnityEngine." + name) ?? typeof(Object).Assembly.GetType("UnityEngine.UI." + name);
+            t = typeof(Object).Assembly.GetType("UnityEngine." + name);
             if (t == null)
                 foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
                 {
@@ -135,7 +130,6 @@ namespace UnityEngine
                 if (type == typeof(Vector2)) return new Vector2(f[0], f[1]);
                 return new Vector3(f[0], f[1], f.Count > 2 ? f[2] : 0f);
             }
-            if (type.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString()) : Enum.ToObject(type, v.GetInt32());
             switch (v.ValueKind)
             {
                 case JsonValueKind.String: return v.GetString();
@@ -159,7 +153,7 @@ namespace UnityEngine
         static Store Data => data ?? (data = File.Exists(FilePath) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(FilePath)) : new Store());
 
         public static int GetInt(string key, int defaultValue = 0) => Data.ints.TryGetValue(key, out int v) ? v : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => Data.strings.TryGetValue(key, out string v) ? v : defaultValue;
+        public static string GetString(string key) => Data.strings.TryGetValue(key, out string v) ? v : "";
         public static void SetInt(string key, int value) { DeleteKey(key); Data.ints[key] = value; Save(); }
         public static void SetString(string key, string value) { DeleteKey(key); Data.strings[key] = value; Save(); }
         public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key);
@@ -198,11 +192,10 @@ namespace UnityEngine
         public WWW(string url)
         {
             string path = url.StartsWith("file://") ? url.Substring(7) : url;
-            if (File.Exists(path)) bytes = File.ReadAllBytes(path);
+            if (File.Exists(path)) text = Encoding.UTF8.GetString(File.ReadAllBytes(path));
         }
 
-        public byte[] bytes { get; }
-        public string text => bytes == null ? "" : Encoding.UTF8.GetString(bytes);
+        public string text { get; } = "";
         public override bool keepWaiting => false;
         public void Dispose() { }
     }

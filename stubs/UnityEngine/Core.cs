@@ -22,10 +22,9 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => !Dead(o);
 
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
-            if (!Dead(obj)) EngineLoop.destroyQueue.Add((obj, Time.time + t));
+            if (!Dead(obj)) EngineLoop.destroyQueue.Add(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -43,7 +42,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             var list = new List<Object>();
-            foreach (GameObject go in GameObject.live.ToArray())
+            foreach (GameObject go in GameObject.live)
             {
                 if (!go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) list.Add(go);
@@ -204,7 +203,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Component AddComponent(Type type) => Attach(type, true);
         public T AddComponent<T>() where T : Component => (T)Attach(typeof(T), true);
 
         public T GetComponent<T>() => transform.GetComponent<T>();
@@ -230,7 +228,7 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.transform;
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
+        public string tag => go.tag;
 
         public T GetComponent<T>()
         {
@@ -306,7 +304,7 @@ namespace UnityEngine
             set { localRotation = parentT is null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
         public Vector3 lossyScale => parentT is null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
         public Vector3 up => rotation * Vector3.up;
 
@@ -322,11 +320,9 @@ namespace UnityEngine
             return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
         public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
 
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
-        public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up);
 
         public Transform Find(string path)
@@ -400,7 +396,6 @@ namespace UnityEngine
             return c;
         }
         public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutines(this, routine);
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Finish(); }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }

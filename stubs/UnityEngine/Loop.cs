@@ -11,11 +11,11 @@ namespace UnityEngine
     {
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<(Object, float)> destroyQueue = new List<(Object, float)>();
+        internal static readonly List<Object> destroyQueue = new List<Object>();
         static float fixedAccum;
 
-        /// <summary>Called with (buildIndex, name) when a scene loads, after the old scene's objects are destroyed.</summary>
-        public static Action<int, string> SceneBuilder;
+        /// <summary>Called with the build index when a scene loads, after the old scene's objects are destroyed.</summary>
+        public static Action<int> SceneBuilder;
         /// <summary>Called when an AudioSource plays.</summary>
         public static Action<AudioSource> SoundPlayed;
         /// <summary>Set by Application.Quit.</summary>
@@ -45,12 +45,8 @@ namespace UnityEngine
             Call("LateUpdate");
             Resume(true);
             for (int i = 0; i < destroyQueue.Count; i++)
-                if (destroyQueue[i].Item2 <= Time.time)
-                {
-                    Object o = destroyQueue[i].Item1;
-                    destroyQueue.RemoveAt(i--);
-                    DestroyNow(o);
-                }
+                DestroyNow(destroyQueue[i]);
+            destroyQueue.Clear();
         }
 
         /// <summary>Sends OnApplicationPause(paused) to every active behaviour.</summary>
@@ -126,7 +122,6 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour mb && mb.awakened)
                 {
-                    StopCoroutines(mb, null);
                     if (mb.isEnabled && mb.gameObject.activeInHierarchy) mb.Send("OnDisable");
                     mb.Send("OnDestroy");
                 }
@@ -151,26 +146,24 @@ namespace UnityEngine
     public static class Time
     {
         internal static bool inFixed;
-        static float scaledDelta;
-        public static float timeScale { get; set; } = 1f;
-        public static float deltaTime => inFixed ? fixedDeltaTime : scaledDelta;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        static float delta;
+        public static float timeScale => 1f;
+        public static float deltaTime => inFixed ? fixedDeltaTime : delta;
+        public static float fixedDeltaTime => 0.02f;
         public static float time { get; private set; }
         public static int frameCount { get; private set; }
 
         internal static void BeginFrame(float dt)
         {
             frameCount++;
-            scaledDelta = dt * timeScale;
-            time += scaledDelta;
+            delta = dt;
+            time += dt;
         }
 
         internal static void Reset()
         {
             frameCount = 0;
-            scaledDelta = time = 0f;
-            timeScale = 1f;
-            fixedDeltaTime = 0.02f;
+            delta = time = 0f;
         }
     }
 
@@ -261,11 +254,9 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Return = 13, Escape = 27, Space = 32, M = 109, O = 111,
         UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12
+        F1 = 282, F2, F3, F4, F5, F6, F9 = 290
     }
 
     public static class Input

@@ -58,7 +58,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> Colliders(int layerMask)
         {
-            foreach (GameObject go in GameObject.live.ToArray())
+            foreach (GameObject go in GameObject.live)
                 if (go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
                     foreach (Component c in go.components)
                         if (c is Collider col && !col.destroyed) yield return col;
@@ -155,7 +155,7 @@ namespace UnityEngine
             if (!isKinematic) velocity += force / mass * Time.fixedDeltaTime;
         }
 
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f)
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
         {
             Vector3 d = transform.position - explosionPosition;
             float dist = d.magnitude;

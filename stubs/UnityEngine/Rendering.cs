@@ -6,18 +6,17 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; set; } = 720;
-        public static int height { get; set; } = 1280;
+        public static int width => 720;
+        public static int height => 1280;
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { }
 
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
         public float depth;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public CameraClearFlags clearFlags;
         public float aspect => (float)Screen.width / Screen.height;
 
         public static Camera[] allCameras => Array.FindAll(FindObjectsOfType<Camera>(), c => c.enabled);
@@ -34,31 +33,31 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position)
         {
-            position.z = nearClipPlane;
+            position.z = 0.3f; // the near clip plane
             Vector3 near = ScreenToWorldPoint(position);
             return new Ray(near, near - transform.position);
         }
 
     }
 
-    public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
+    public enum LightType { }
 
     public class Light : Behaviour
     {
-        public LightType type = LightType.Point;
-        public float intensity = 1f;
-        public Color color = Color.white;
+        public LightType type;
+        public float intensity;
+        public Color color;
     }
 
-    public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
+    public enum FogMode { }
 
     public static class RenderSettings
     {
         public static bool fog { get; set; }
         public static Color fogColor { get; set; }
-        public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
+        public static FogMode fogMode { get; set; }
         public static float fogStartDistance { get; set; }
-        public static float fogEndDistance { get; set; } = 300f;
+        public static float fogEndDistance { get; set; }
         public static Rendering.AmbientMode ambientMode { get; set; }
         public static Color ambientLight { get; set; }
         public static Material skybox { get; set; }
@@ -125,7 +124,6 @@ namespace UnityEngine
     {
         public int width { get; }
         public int height { get; }
-        Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
@@ -140,7 +138,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
+        public bool enabled;
     }
 
     public class MeshRenderer : Renderer { }
@@ -161,11 +159,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
+        public float volume;
         public bool mute;
         public bool loop;
         public void Play() { EngineLoop.SoundPlayed?.Invoke(this); }
-        public void PlayDelayed(float delay) { EngineLoop.SoundPlayed?.Invoke(this); }
+        public void PlayDelayed(float delay) => Play();
     }
 
     // Java calls work only on Android.
@@ -184,7 +182,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
+    public enum AmbientMode { }
 }
 
 namespace UnityEngine.UI
@@ -192,7 +190,7 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite;
-        public Color color = Color.white;
+        public Color color;
         public Transform rectTransform => transform;
     }
 }
@@ -206,7 +204,7 @@ namespace UnityEngine.EventSystems
         public Vector2 delta;
     }
 
-    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IDragHandler { void OnDrag(PointerEventData eventData); }
+    public interface IPointerDownHandler { }
+    public interface IPointerUpHandler { }
+    public interface IDragHandler { }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public int buildIndex { get; internal set; }
-        public string name => buildIndex >= 0 ? SceneManager.names[buildIndex] : "";
         public GameObject[] GetRootGameObjects()
         {
             int index = buildIndex;
@@ -76,7 +75,7 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in GameObject.live.ToArray())
                 if (go.transform.parent is null && go.scene != -1) EngineLoop.DestroyNow(go);
             active = new Scene { buildIndex = index };
-            EngineLoop.SceneBuilder?.Invoke(index, names[index]);
+            EngineLoop.SceneBuilder?.Invoke(index);
         }
 
         internal static void Reset()
