@@ -33,9 +33,29 @@ public class FUIWindow_RedPacketUIVO : FUIWindowBase
 		Statistics.PopupRedPacket(_type);
 	}
 
+	/// <summary>
+	/// A level packet on a video level (RedPackManager.IsForeLevelRedPacketVideo) opens after a
+	/// watched video.
+	/// </summary>
 	private void OnOpen()
 	{
 		Statistics.ClickOpenRedPacket(_type);
+		if (_type == TeldanexRedPacketManager.RedPacketType.level && RedPackManager.IsForeLevelRedPacketVideo())
+		{
+			ADDataManager.ShowRewardVideo(delegate(int result, string desc)
+			{
+				if (result == 1)
+				{
+					Open();
+				}
+			});
+			return;
+		}
+		Open();
+	}
+
+	private void Open()
+	{
 		SingleBase<RedPackManager>.Instance().OpenRedPacket(_type, delegate
 		{
 			Statistics.OpenRedPacketSucceed(_type);

@@ -82,6 +82,7 @@ public class GunManager : SingleMonoBase<GunManager>
     {
         // 切换资源枪
         NotificationCenter.DefaultCenter().AddObserver(this, TurnResGun, "CHANGE_GUN");
+        NotificationCenter.DefaultCenter().AddObserver(this, (Notification obj) => { _win = true; }, NotifName.GUN_SHOW);
 
         // Each new battle refills an empty active gun and counts one more level toward ending the
         // trial of a resource gun.

@@ -109,7 +109,7 @@ public class PhysxRoleManager {
     /// Many rigidbodies may belong to one role; each live role is damaged once and skips explosion
     /// force, while other bodies are pushed. The return value counts the distinct roles hit.
     /// </summary>
-    public int BoomHit(List<Rigidbody> rigidbodies, Vector2 center, GunShootData shootData) {
+    public int BoomHit(List<Rigidbody> rigidbodies, Vector3 center, GunShootData shootData) {
         int ret = 0;
         float range = PhysxConfiguration.Instance.BoomExplosionRange;
         float force = PhysxConfiguration.Instance.BoomExplosionForce;

@@ -8,6 +8,7 @@ namespace FairyGUI
         public string name = "";
         public object data;
         public bool visible = true;
+        public GGroup group;
         public bool touchable = true;
         public bool grayed;
         public float alpha = 1;
@@ -45,6 +46,9 @@ namespace FairyGUI
 
         public GGraph asGraph { get { return this as GGraph; } }
 
+        // Visible, and so is its group: a hidden group hides its members.
+        public bool shown { get { return visible && (group == null || group.shown); } }
+
         public Vector2 LocalToRoot(Vector2 pt, GRoot r)
         {
             for (GObject o = this; o != null && o != r; o = o.parent)
@@ -68,7 +72,7 @@ namespace FairyGUI
         public void SimulateClick()
         {
             for (GObject o = this; o != null; o = o.parent)
-                if (!o.visible || !o.touchable || o.isDisposed)
+                if (!o.shown || !o.touchable || o.isDisposed)
                     return;
             GTextInput.SetFocus(this as GTextInput);
             for (GObject o = this; o != null; o = o.parent)

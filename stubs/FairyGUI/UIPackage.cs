@@ -134,6 +134,10 @@ namespace FairyGUI
                     com.AddChild(child);
                 }
             }
+            foreach (string[] w in item.lines)
+                if (w[0] == "child" && w[1] == "group")
+                    for (int i = 3; i < w.Length && w[i] != "hidden"; i++)
+                        com.GetChild(w[i]).group = (GGroup)com.GetChild(w[2]);
             com.ConstructFromXML(new XML());
             return com;
         }

@@ -334,7 +334,7 @@ Argument -q mutes the game's log.";
 	{
 		for (; o != null; o = o.parent)
 		{
-			if (o.isDisposed || !o.visible || !o.touchable)
+			if (o.isDisposed || !o.shown || !o.touchable)
 				return false;
 			if (o == GRoot.inst)
 				return true;
@@ -371,7 +371,7 @@ Argument -q mutes the game's log.";
 		for (int i = c.numChildren - 1; i >= 0; i--)
 		{
 			GObject o = c.GetChildAt(i);
-			GTextInput found = o.visible ? o as GTextInput ?? (o is GComponent ? TopInput((GComponent)o) : null) : null;
+			GTextInput found = o.shown ? o as GTextInput ?? (o is GComponent ? TopInput((GComponent)o) : null) : null;
 			if (found != null)
 				return found;
 		}
@@ -419,7 +419,7 @@ Argument -q mutes the game's log.";
 		for (int i = 0; i < c.numChildren; i++)
 		{
 			GObject o = c.GetChildAt(i);
-			if (!o.visible)
+			if (!o.shown)
 				continue;
 			Say(indent + i + " " + o.name + " [" + o.GetType().Name + "]" + Describe(o));
 			if (o is GComponent)

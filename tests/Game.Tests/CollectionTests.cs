@@ -61,6 +61,7 @@ public class CollectionTests
 		Play.Run("click MainUI/btn_start", "wait 2", "down 360 640", "wait 1", "up", "wait 2", "click BattleUI/btn_back", "wait 2");
 		string tree = Play.Run("click MainUI/btn_inArmoury", "wait 1", "click " + A + "gun_color_list/1", "tree");
 		Assert.Contains("\"1/2\"", Play.At(tree, A + "kill_bar/title"));
+		Assert.Null(Play.At(tree, A + "have_des"));
 		Assert.NotNull(Play.At(tree, A + "btn_Lock"));
 		Assert.Null(Play.At(tree, A + "btn_unLock"));
 		Play.Run("click " + A + "btn_back", "wait 1", "click MainUI/btn_start", "wait 2", "down 360 640", "wait 1", "up", "wait 2", "click BattleUI/btn_back", "wait 2");
