@@ -13,11 +13,6 @@ public class FUIPopupManager : SingleBase<FUIPopupManager>
 	/// </summary>
 	private List<FUIWindowBase> _windows = new List<FUIWindowBase>();
 
-	/// <summary>
-	/// Closed popups still playing their OUT transition.
-	/// </summary>
-	private List<FUIWindowBase> _closing = new List<FUIWindowBase>();
-
 	public static void Show(FUIWindowId id, object param = null)
 	{
 		Instance().Open(id, param);
@@ -76,27 +71,14 @@ public class FUIPopupManager : SingleBase<FUIPopupManager>
 			return;
 		}
 		window.component.touchable = false;
-		transition.Play();
-		_closing.Add(window);
+		transition.Play(window.DisposeWindow);
 	}
 
 	/// <summary>
-	/// Per frame: disposes the closed popups whose OUT transition has ended.
+	/// No per-frame work: a closed popup is disposed when its OUT transition ends.
 	/// </summary>
 	public IEnumerator Update()
 	{
-		while (true)
-		{
-			for (int i = _closing.Count - 1; i >= 0; i--)
-			{
-				FUIWindowBase window = _closing[i];
-				if (!window.component.GetTransition("OUT").playing)
-				{
-					_closing.RemoveAt(i);
-					window.DisposeWindow();
-				}
-			}
-			yield return null;
-		}
+		yield break;
 	}
 }

@@ -178,7 +178,7 @@ namespace FairyGUI
             _shows = shows;
         }
 
-        public bool playing { get { return _tweener != null && !_tweener.killed; } }
+        bool playing { get { return _tweener != null && !_tweener.killed; } }
 
         // A new play first ends the running one (its callback runs); the callback comes after the
         // duration, and never once the owner is disposed.
