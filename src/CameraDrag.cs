@@ -3,15 +3,15 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 
-    /// <summary>
-    /// The values match info.type in the gun table; the cast in GetGunType depends on them.
-    /// </summary>
-    public enum GunType
-    {
-        Single_Shot = 1,
-        Semi_Automatic = 2,
-        Automatic = 3
-    }
+/// <summary>
+/// The values match info.type in the gun table; the cast in GetGunType depends on them.
+/// </summary>
+public enum GunType
+{
+    Single_Shot = 1,
+    Semi_Automatic = 2,
+    Automatic = 3
+}
 
 /// <summary>
 /// Scope touch area: a press aims (after the gun's aiming animation), a drag pans the shoot camera

@@ -65,6 +65,7 @@ public class Global
         if (gameState != state)
         {
             gameState = state;
+            PlayGameBGM(state);
         }
     }
 

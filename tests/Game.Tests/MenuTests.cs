@@ -17,6 +17,7 @@ public class MenuTests
 		Play.Run("click MainUI/btn_music");
 		Play.Restart();
 		Assert.Contains("music home_bgm off", Play.Run("tree"));
+		Assert.Contains("music battle_bgm off", Play.Run("click MainUI/btn_start", "wait 1", "tree"));
 	}
 
 	[Fact]

@@ -43,8 +43,8 @@ public class UpgradeTests
 		Play.Restart();
 		string tree = Play.Run("tree");
 		Assert.Contains("\"950\"", Play.At(tree, "MainUI/goldbar/gold"));
-		Assert.DoesNotContain("\"500_h\"", Play.At(tree, Earnings + "text_earnings"));
-		Assert.DoesNotContain("\"50\"", Play.At(tree, Earnings + "btn_buy/title"));
+		Assert.Contains("\"550_h\"", Play.At(tree, Earnings + "text_earnings"));
+		Assert.Contains("\"53\"", Play.At(tree, Earnings + "btn_buy/title"));
 	}
 
 	[Fact]
