@@ -386,9 +386,11 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoi
     GunType gunType;
     void onRelease()
     {
-        // A release during bullet time fires nothing and does not clear the semi-automatic aim.
+        // A release during bullet time fires nothing and does not clear the semi-automatic aim; it
+        // still ends automatic fire, so the gun does not go on firing once bullet time is over.
         if (PhysxConfiguration.Instance.InBulletTime)
         {
+            autoShooting = false;
             return;
         }
         switch (gunType)

@@ -31,7 +31,7 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 
 	public void SpawnHbao(Vector3 pos)
 	{
-		if (Global.IsShieldHBao)
+		if (Global.IsShieldHBao || camera == null)
 			return;
 		var qian = HongbaoUIUtils.HongbaoUIPos();
 		if (qian == null)
@@ -103,6 +103,8 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 	{
 		camera.depth = depth;
 		SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(CameraDepth());
+		// Each burst keeps the target it was spawned for.
+		GObject point = tPoint;
 		// Spawns goldNum * ratio coins, e.g. 10 * 2 = 20 for a UI burst.
 		for(int i = 0; i < goldNum*ratio; ++i)
 		{
@@ -122,7 +124,7 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 
 			var t = ngold.transform.DOMove(targetPoint, spawnTime).SetEase(Ease.OutFlash);
 			t.OnUpdate(()=>{ngold.transform.Rotate(new Vector3(0, randomRotate, 0));});
-			t.OnComplete(()=>{GoldFly(ngold);});
+			t.OnComplete(()=>{GoldFly(ngold, point);});
 		}
 	}
 
@@ -132,13 +134,11 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 		camera.depth = 2;
 	}
 
-	void GoldFly(GameObject ngold)
+	void GoldFly(GameObject ngold, GObject point)
 	{
 		var flyTime = BXRandomUtil.Range(0.2f, 0.4f);
 		var randomRotate = BXRandomUtil.Range(10f, 20f);
-		// tPoint is read when each coin lands, so a later spawn can redirect coins that are
-		// already flying.
-		Vector2 targetPoint = GRoot.inst.LocalToGlobal(tPoint.LocalToRoot(Vector2.zero, GRoot.inst));
+		Vector2 targetPoint = GRoot.inst.LocalToGlobal(point.LocalToRoot(Vector2.zero, GRoot.inst));
 		targetPoint.y = Screen.height - targetPoint.y;
 		Vector3 target = camera.ScreenToWorldPoint(targetPoint);
 		var t = ngold.transform.DOMove(target, flyTime).SetEase(Ease.OutFlash);

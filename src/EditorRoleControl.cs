@@ -116,8 +116,13 @@ public class EditorRoleControl : MonoBehaviour
         if (roleData.pathType == RolePathType.loop)
         {
             pos = Mathf.Repeat(pos, spline.totalLength);
-            // Loop counts as complete once the offset covers one full path length.
+            // Loop counts as complete once the offset covers one full path length; the offset then
+            // starts its next lap.
             overPath = Mathf.Abs(movePos) >= spline.totalLength;
+            if (overPath)
+            {
+                movePos %= spline.totalLength;
+            }
         }
         else if (roleData.pathType == RolePathType.hover)
         {
@@ -127,7 +132,7 @@ public class EditorRoleControl : MonoBehaviour
         else if (roleData.pathType == RolePathType.oneway)
         {
             pos = Mathf.Min(pos, spline.totalLength);
-            overPath = ResetOnewayPos(pos);
+            overPath = ResetOnewayPos(ref pos);
         }
 
         Vector3 nextPoint = spline.GetPoint(pos);
@@ -145,9 +150,10 @@ public class EditorRoleControl : MonoBehaviour
         return overPath;
     }
 
-    bool ResetOnewayPos(float pos)
+    bool ResetOnewayPos(ref float pos)
     {
-        // At one full length the offset resets and the role snaps back to startPos.
+        // At one full length the offset resets and the role snaps back to startPos, where SetPos
+        // then keeps it.
         if (Mathf.Abs(movePos) >= spline.totalLength)
         {
             movePos = 0f;

@@ -421,9 +421,8 @@ public class GunManager : SingleMonoBase<GunManager>
         {
             float aniTime = gun.loadingAnimClipTime;
             gun.ani.speed = 1;
-            // Reload and win both apply loadSpeed twice to the timing: once for the reload-end
-            // notice and once, below, for PlayEnd. Example: a 1 s clip at loadSpeed 0.8 gives 0.8
-            // s, then 0.64 s for PlayEnd.
+            // Reload and win time the reload-end notice like PlayEnd, with loadSpeed applied once.
+            // Example: a 1 s clip at loadSpeed 0.8 gives 0.8 s for both.
             if (name == "gun_loading" || _win)
             {
                 if (_win)
@@ -434,8 +433,7 @@ public class GunManager : SingleMonoBase<GunManager>
                 {
                     gun.ani.speed = gun.data.loadSpeed;
                 }
-                aniTime = aniTime * gun.data.loadSpeed;
-                StartCoroutine(ResetBulletEnd(aniTime));
+                StartCoroutine(ResetBulletEnd(aniTime * gun.data.loadSpeed));
             }
             _isPlay = true;
             aniTime = aniTime * gun.data.loadSpeed;

@@ -59,8 +59,9 @@ public class PhysxConfiguration : MonoBehaviour {
     public int Value { get; set; }
 
     /// <summary>
-    /// The first instance survives scene loads; any later copy is destroyed, yet Init still runs on
-    /// it, so the static masks and manager singletons are rebuilt against the new scene.
+    /// The first instance survives scene loads; any later copy is destroyed, and Init runs again on
+    /// the surviving instance, so its cameras, the static masks and the manager singletons are
+    /// rebuilt against the new scene.
     /// </summary>
     private void Awake() {
         // 1. 仅允许存在一个单例，且不能被销毁
@@ -71,7 +72,7 @@ public class PhysxConfiguration : MonoBehaviour {
             Destroy(gameObject);
         }
 
-        Init();
+        Instance.Init();
     }
 
     #region 配置
@@ -194,10 +195,11 @@ public class PhysxConfiguration : MonoBehaviour {
 
     /// <summary>
     /// Every manager is cleared and battle is turned off first, so no FixedUpdate runs against
-    /// half-cleared state.
+    /// half-cleared state. The water level goes too: the next level's boards set it anew.
     /// </summary>
     public void ClearLevel() {
         battle = false;
+        BoardWaterLevel = float.MaxValue;
         BulletManager.Instance.ClearLevel();
         BalloonManager.Instance.ClearLevel();
         PhysxRoleManager.Instance.ClearLevel();

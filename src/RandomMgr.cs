@@ -58,8 +58,9 @@ public class RandomMgr
         var startInt = Mathf.FloorToInt(min * pow);
         var endInt = Mathf.FloorToInt(max * pow);
         // This works on a grid of 10^precision steps. With (0, 1, 2) it picks one of 0.00 to 1.00.
-        // A float Range can return exactly 1, which gives one step above max.
-        return (startInt + Mathf.FloorToInt((endInt - startInt + 1) * (Random.Range(0f, 1f)))) / (float)pow;
+        // A float Range can return exactly 1, which would give one step above max, so the step is
+        // capped at max.
+        return Mathf.Min(endInt, startInt + Mathf.FloorToInt((endInt - startInt + 1) * (Random.Range(0f, 1f)))) / (float)pow;
     }
 
     /// <summary>
@@ -123,8 +124,14 @@ public class RandomMgr
                 return i;
             }
         }
-        // Fallback for a draw above the running sum, which rounding can cause.
-        return pros.Length - 1;
+        // Fallback for a draw above the running sum, which rounding can cause: the last index that
+        // still has a weight.
+        var last = pros.Length - 1;
+        while (last > 0 && pros[last] <= 0)
+        {
+            last--;
+        }
+        return last;
     }
 
     /// <summary>
@@ -137,6 +144,8 @@ public class RandomMgr
     public static int[] GetByPros(float[] pros, int resNum = 1, bool repeat = false, int precision = 2)
     {
         var result = new List<int>();
+        // The draws work on a copy, so the caller's weights stay as they were.
+        pros = (float[])pros.Clone();
         // Without repeats, asking for more results than weights returns an empty array.
         if (resNum <= pros.Length || repeat)
         {
@@ -154,8 +163,8 @@ public class RandomMgr
                 else
                 {
                     index = GetOneByPros(pros, true, precision);
-                    // Zeroing the picked weight writes into the caller's array, and renormalizing
-                    // makes it impossible to pick that index again.
+                    // Zeroing the picked weight and renormalizing makes it impossible to pick that
+                    // index again.
                     pros[index] = 0;
                 }
                 result.Add(index);

@@ -82,10 +82,12 @@ public class ResPrefabManager : SingleBase<ResPrefabManager>
     public IEnumerator GetAsyncToMemory(int resId, Action<GameObject> action, Vector3 pos, Quaternion rotation)
     {
         ResPrefabInfoPO po = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
-        // Execution goes on after this log, so a null po throws at the next line.
+        // An unknown id is logged and handed to action as null.
         if (po == null)
         {
             Debug.LogError("GetToMemory InfPO NUll|" + resId);
+            action(null);
+            yield break;
         }
         string bundleName = po.bundleName;
         string path = po.path + po.prefabName;
@@ -102,6 +104,7 @@ public class ResPrefabManager : SingleBase<ResPrefabManager>
         if (po == null)
         {
             Debug.LogError("GetToMemory InfPO NUll|" + resId);
+            return null;
         }
         string bundleName = po.bundleName;
         string path = po.path + po.prefabName;

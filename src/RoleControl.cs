@@ -393,8 +393,8 @@ public class RoleControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Damage is applied on the frame after the state is entered, not inside Hurt(). A hit that
-    /// comes before this runs overwrites curHurt instead of adding to it.
+    /// Damage is applied on the frame after the state is entered, not inside Hurt(). Hits that
+    /// come before this runs add up in curHurt.
     /// </summary>
     public void HurtUpdate()
     {
@@ -481,7 +481,14 @@ public class RoleControl : MonoBehaviour
             localTime = 0;
             if (roleData.pathType == RolePathType.none)
             {
-                ToRoleState_1_Idel();
+                if (roleData.moveType == RoleMoveType.downWalk)
+                {
+                    ToRoleState_3_DownIdel();
+                }
+                else
+                {
+                    ToRoleState_1_Idel();
+                }
             }
             else if (roleData.moveType == RoleMoveType.walk)
             {
@@ -646,9 +653,13 @@ public class RoleControl : MonoBehaviour
         {
             pos = Mathf.Repeat(pos, spline.totalLength);
 
-            // On a loop the end is only flagged once |movePos| reaches the full length. movePos is
-            // not reset here, so later frames keep flagging it.
+            // On a loop the end is only flagged once |movePos| reaches the full length; movePos
+            // then starts its next lap, so only the end of each lap is flagged.
             change = Mathf.Abs(movePos) >= spline.totalLength;
+            if (change)
+            {
+                movePos %= spline.totalLength;
+            }
         }
         else if (roleData.pathType == RolePathType.hover)
         {
@@ -658,7 +669,7 @@ public class RoleControl : MonoBehaviour
         else if (roleData.pathType == RolePathType.oneway)
         {
             pos = Mathf.Min(pos, spline.totalLength);
-            change = ResetOnewayPos(pos);
+            change = ResetOnewayPos(ref pos);
         }
         // 设置新位置
         Vector3 temp = spline.GetPoint(pos);
@@ -679,7 +690,7 @@ public class RoleControl : MonoBehaviour
     }
 
     // 重置单行路线
-    private bool ResetOnewayPos(float pos)
+    private bool ResetOnewayPos(ref float pos)
     {
         if (Mathf.Abs(movePos) >= spline.totalLength)
         {
@@ -793,11 +804,11 @@ public class RoleControl : MonoBehaviour
     {
         // 跳出飘字
         HurtShow(hurt);
-        // Damage equal to or above the remaining life kills the role. For example, 20 life hit for
-        // 20 dies. The floating number is shown in both cases.
-        if (attrLife > hurt)
+        // Damage equal to or above the remaining life, less the damage still pending, kills the
+        // role. For example, 20 life hit for 20 dies. The floating number is shown in both cases.
+        if (attrLife - curHurt > hurt)
         {
-            curHurt = hurt;
+            curHurt += hurt;
             HandleKey((int)KEY_ACTION.Hurt);
         }
         else
@@ -817,7 +828,7 @@ public class RoleControl : MonoBehaviour
     /// </summary>
     public bool TryHurt(float hurt)
     {
-        return attrLife <= hurt;
+        return attrLife - curHurt <= hurt;
     }
 
     private void HurtShow(float hurt)
@@ -970,8 +981,7 @@ public class RoleControl : MonoBehaviour
 
         bLine.transform.localPosition = curve.localPosition.ToV3();
         bLine.transform.localScale = curve.localScale.ToV3();
-        // Assigns world rotation, not local rotation, even though position and scale are local.
-        bLine.transform.rotation = curve.localQuaternion.ToV3();
+        bLine.transform.localRotation = curve.localQuaternion.ToV3();
 
         // The spline is flipped twice, which leaves the direction unchanged.
         bLine.Flip();

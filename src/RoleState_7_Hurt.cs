@@ -25,7 +25,7 @@ public class RoleState_7_Hurt : State<RoleControl>
     // 消息处理
     public override bool OnMessage(RoleControl entity, Telegram msg)
     {
-        // Hurt has no Hurt case, so a second hit while hurt only sets curHurt and the clip does
+        // Hurt has no Hurt case, so a second hit while hurt only adds to curHurt and the clip does
         // not restart.
         switch (msg.mMsg)
         {

@@ -59,6 +59,30 @@ public class EditorToolTests
 		Assert.False(animator.enabled);
 	}
 
+	[Fact]
+	public void ALoopRoleWaitsOnlyAtTheEndOfEachLap()
+	{
+		EngineLoop.Reset();
+		EngineLoop.LogEnabled = false;
+		Bezier3DSpline spline = new GameObject("Path").AddComponent<Bezier3DSpline>();
+		spline.SetCurve(0, new Bezier3DCurve(new Vector3(0, 0, 5), new Vector3(0, 0, 5), new Vector3(4, 0, 5), new Vector3(4, 0, 5), 10));
+		GameObject role = new GameObject("Role");
+		TerrainRole terrainRole = role.AddComponent<TerrainRole>();
+		terrainRole.roleData = new RoleData { pathType = RolePathType.loop, forward = true, moveSpeed = 4, waitTime = 0.5f };
+		terrainRole.spline = spline;
+		Child(role, "body").AddComponent<Animator>();
+		EditorRoleControl control = role.AddComponent<EditorRoleControl>();
+		typeof(EditorRoleControl).GetMethod("OnValidate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, null);
+		// The first lap takes 1 s and its wait 0.5 s; the second lap then moves every frame.
+		Frames(50);
+		for (int i = 0; i < 15; i++)
+		{
+			Vector3 before = role.transform.position;
+			Frames(1);
+			Assert.NotEqual(before, role.transform.position);
+		}
+	}
+
 	static GameObject Child(GameObject parent, string name)
 	{
 		GameObject child = new GameObject(name);
