@@ -191,6 +191,8 @@ public class BXChannelLogoBase : MonoBehaviour
 
         if (_index >= _info.data.Count)
         {
+            // No logo is current once loading begins, so a later skip key does not load again.
+            _curLogo = null;
             InGame();
             return;
         }

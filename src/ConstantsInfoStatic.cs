@@ -151,7 +151,7 @@ public class ConstantsInfoStatic
     [ProtoMember(38)]
     public float gunShowTimeLag = 8f;
 
-    [ProtoMember(39)]
+    [ProtoMember(39, IsRequired = true)]
     public bool isOpenForceVideoLevel = true;
 
     [ProtoMember(40)]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -200,8 +201,8 @@ public class RedPackManager : SingleBase<RedPackManager>
     {
         // allMoney is shown divided by 100, and double.Parse drops trailing zeros. For example,
         // 1234 gives "12.34", 1230 gives "12.3" and 1200 gives "12".
-        string money = Convert.ToDouble((float)_data.allMoney / 100f).ToString("0.00");
-        return double.Parse(money.Substring(0, money.IndexOf('.') + 3)) + "";
+        string money = Convert.ToDouble((float)_data.allMoney / 100f).ToString("0.00", CultureInfo.InvariantCulture);
+        return double.Parse(money.Substring(0, money.IndexOf('.') + 3), CultureInfo.InvariantCulture) + "";
     }
 
     /// <summary>
@@ -210,15 +211,15 @@ public class RedPackManager : SingleBase<RedPackManager>
     public string GetUIAllMoney1()
     {
         // Same result as GetUIAllMoney.
-        string money = Convert.ToDouble((float)_data.allMoney / 100f).ToString("0.00");
-        return double.Parse(money.Substring(0, money.IndexOf('.') + 3)) + "";
+        string money = Convert.ToDouble((float)_data.allMoney / 100f).ToString("0.00", CultureInfo.InvariantCulture);
+        return double.Parse(money.Substring(0, money.IndexOf('.') + 3), CultureInfo.InvariantCulture) + "";
     }
 
     public string CoverMoney(float money)
     {
         // Same format as GetUIAllMoney, for a given amount.
-        string m = Convert.ToDouble(money / 100f).ToString("0.00");
-        return double.Parse(m.Substring(0, m.IndexOf('.') + 3)) + "";
+        string m = Convert.ToDouble(money / 100f).ToString("0.00", CultureInfo.InvariantCulture);
+        return double.Parse(m.Substring(0, m.IndexOf('.') + 3), CultureInfo.InvariantCulture) + "";
     }
 
     /// <summary>

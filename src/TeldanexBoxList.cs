@@ -61,17 +61,29 @@ public class TeldanexBoxList : MonoBehaviour
     {
         if (request != null && response != null)
         {
-            // Success means no transport exception and a non-empty body; a body that is not Base64
-            // JSON will throw inside this handler instead of reaching callback(0).
+            // Success means no transport exception and a non-empty body that decodes to a reply
+            // with adverts; an error reply or a body that is not Base64 JSON reaches callback(0).
             if (request.Exception == null && !string.IsNullOrEmpty(response.DataAsText))
             {
                 //解码
-                var r = JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
+                TeldanexBoxListResp r = null;
+                try
+                {
+                    r = JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
+                }
+                catch (Exception)
+                {
+                }
+                if (r == null || r.adverts == null)
+                {
+                    callback(0);
+                    return;
+                }
                 // Fields are copied into the existing resp instead of replacing it, so callers of
                 // GetMoreGameListData see the last good reply.
                 resp.code = r.code;
                 resp.adverts = r.adverts;
-                // 1 signals data is ready; 0 covers transport errors and empty bodies alike.
+                // 1 signals data is ready; 0 covers transport errors, empty bodies and bad replies alike.
                 callback(1);
             }
             else

@@ -38,7 +38,8 @@ public class TextSpliter
     public List<string> Split(string text, GTextField textField, bool raw = false)
     {
         // Lays the text out in a throwaway TextField with the same format and width, so the line
-        // breaks match what the real field would show.
+        // breaks match what the real field would show. The layout needs the encoded text; the
+        // split counts the text's own characters, as the lines do.
         string str = XMLUtils.EncodeString(text);
 
         FairyGUI.TextField s = new FairyGUI.TextField();
@@ -53,8 +54,9 @@ public class TextSpliter
         {
             lineIndex.Add((int)line.charCount);
         }
+        s.Dispose();
 
-        return Parse(str, lineIndex, raw);
+        return Parse(text, lineIndex, raw);
     }
 
     /// <summary>
@@ -82,9 +84,15 @@ public class TextSpliter
             }
 
             // A backslash before '[' escapes it, so the '[' is kept as literal text and does not
-            // open a tag.
+            // open a tag; it and the characters before it are recorded like any others.
             if (pos2 > 0 && (_text[pos2 - 1] == '\\'))
             {
+                foreach (char c in _text.Substring(pos1, pos2 - pos1 - 1) + "[")
+                {
+                    charList.Add(c.ToString());
+                    tagList.Add(tag);
+                    subTagList.Add(attr);
+                }
                 buffer.Append(_text, pos1, pos2 - pos1 - 1);
                 buffer.Append('[');
                 pos1 = pos2 + 1;
@@ -108,9 +116,16 @@ public class TextSpliter
                 if (pos2 == -1)
                     break;
 
-                // An empty "[]" is copied literally and not treated as a tag.
+                // An empty "[]" is copied literally and not treated as a tag; its two characters
+                // are recorded.
                 if (pos2 == pos1 + 1)
                 {
+                    foreach (char c in "[]")
+                    {
+                        charList.Add(c.ToString());
+                        tagList.Add(tag);
+                        subTagList.Add(attr);
+                    }
                     buffer.Append(_text, pos1, 2);
                     pos1 = pos2 + 1;
                 }

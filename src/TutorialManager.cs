@@ -116,7 +116,8 @@ public class TutorialManager : SingleBase<TutorialManager>
 			}
 		}
 
-		if( RPG_Click != null )
+		// A marker that a window has hidden through the stack stays hidden until it resumes.
+		if( RPG_Click != null && hide_stack == 0 )
 		{
 			RPG_Click.ui_click.visible = true;
 		}

@@ -239,7 +239,7 @@ public class UIUtils
 
     public static void AutoFirstOpenSign()
     {
-        TeldanexRedPacketManager.Instance.CanSignWindowAutoShow();
+        AutoEveryDayOpenSign();
     }
 
     public static void AutoEveryDayOpenSign()

@@ -11,7 +11,7 @@ namespace HongBao
 		/// </summary>
 		private TeldanexRedPacketManager.WithdrawListRespose _po;
 		/// <summary>
-		/// Set to true only by Lock; nothing in this class clears it.
+		/// Set to true by Lock; SetItem clears it for an unfinished record.
 		/// </summary>
 		public bool isLock = false;
 
@@ -29,7 +29,7 @@ namespace HongBao
 		}
 		/// <summary>
 		/// Fills the item from one withdrawal record; a finished record leaves the item locked and
-		/// greyed, and otherwise it is deselected.
+		/// greyed, and otherwise it is unlocked and deselected.
 		/// </summary>
 		public void SetItem(TeldanexRedPacketManager.WithdrawListRespose po)
 		{
@@ -39,13 +39,12 @@ namespace HongBao
 			if(po.tagtitle.Equals(""))
 			{
 				this.m_task.text = "";
-				// This branch hides the background and the else branch never shows it again, so a
-				// reused item stays hidden.
 				this.m_bg_te.visible = false;
 			}
 			else
 			{
 				this.m_task.text = po.tagtitle;
+				this.m_bg_te.visible = true;
 			}
 
 			// Money is in hundredths as an integer string; int.Parse throws on empty or
@@ -89,6 +88,9 @@ namespace HongBao
 			}
 			else
 			{
+				isLock = false;
+				this.touchable = true;
+				this.grayed = false;
 				UnSelect();
 			}
 		}

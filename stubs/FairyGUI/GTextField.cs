@@ -88,6 +88,11 @@ namespace FairyGUI
         public int maxWidth;
         public readonly List<LineInfo> lines = new List<LineInfo>();
 
+        // Holds no engine object here, so there is nothing to release.
+        public void Dispose()
+        {
+        }
+
         // Lays the text out: every text field sizes itself to its text (nothing sets autoSize), so
         // a line ends only at a new line.
         public string htmlText

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -75,6 +76,20 @@ public class OfflineMoneyTests
 		tree = Play.Run("tree");
 		Assert.Null(Play.At(tree, "GetMoneyMainUI"));
 		Assert.NotNull(Play.At(tree, "MainUI/btn_tixian"));
+		// A device whose culture writes a decimal comma.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			tree = Play.Run("click MainUI/btn_tixian", "wait 2", "tree");
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
+		Assert.Contains("\"12,34元\"", Play.At(tree, "GetMoneyMainUI/com/money"));
 	}
 
 	[Fact]
