@@ -100,7 +100,7 @@ public class CollectionTests
 		Server("{\"signDays\":3,\"signDate\":\"2000-01-01\"}");
 		tree = Play.Run("click MainUI/btn_sign", "wait 1", "click SignInUI/com/btn_sign", "wait 1", "tree");
 		Assert.Contains("\"突击步枪\"", Play.At(tree, "NewGunUI/com/name"));
-		// The daily open starts once the level-3 upgrade step is done, from the next day on.
+		// The daily open starts once the level-3 upgrade step is done; today is signed, so it comes the next day.
 		Play.Run("click NewGunUI/com/btn_change", "click MainUI/btn_start", "wait 2", "key M", "type goto=2", "key Return", "wait 2",
 			"key F9", "wait 1", "key F9", "wait 1", "key F9", "wait 3", "click RedPacketUI/com/btn_close", "wait 3",
 			"click BattleWinUI/com/btn_next", "wait 3", "click TutorialUI/btn_update", "wait 1");
