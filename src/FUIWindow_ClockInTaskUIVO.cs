@@ -24,43 +24,43 @@ public class FUIWindow_ClockInTaskUIVO : FUIWindowBase
 			if (data != null)
 			{
 				_fui.m_com.visible = true;
-				int num = TeldanexRedPacketManager.Instance.User.clockin.dktodaynum;
-				int num2 = data.rednum;
-				int num3 = TeldanexRedPacketManager.Instance.User.clockin.dkdays;
+				int todayCount = TeldanexRedPacketManager.Instance.User.clockin.dktodaynum;
+				int target = data.rednum;
+				int days = TeldanexRedPacketManager.Instance.User.clockin.dkdays;
 				// Shows at least 1 day even before any check-in is recorded.
-				if (num3 == 0)
+				if (days == 0)
 				{
-					num3 = 1;
+					days = 1;
 				}
-				if (num >= num2)
+				if (todayCount >= target)
 				{
 					_fui.m_com.m_finishTip.visible = true;
 					_fui.m_com.m_dakajindu.visible = false;
 					// Today's count is capped at the target, e.g. 7 of 5 shows 5/5 and the finish
 					// tip.
-					num = num2;
+					todayCount = target;
 				}
 				else
 				{
 					_fui.m_com.m_finishTip.visible = false;
 					_fui.m_com.m_dakajindu.visible = true;
 				}
-				_fui.m_com.m_dayCount.SetVar("count", string.Concat(num2));
-				if (num < num2)
+				_fui.m_com.m_dayCount.SetVar("count", string.Concat(target));
+				if (todayCount < target)
 				{
 					_fui.m_com.m_text1.text = "持续打卡领取现金";
 					_fui.m_com.m_daka.m_progress.value = 0.0;
 					// Percent of target, e.g. 2 of 5 gives 40, tweened in after a half-second
 					// delay from zero.
-					float num4 = (float)num / (float)num2 * 100f;
-					_fui.m_com.m_daka.m_progress.TweenValue(num4, 0.5f).SetDelay(0.5f);
+					float percent = (float)todayCount / (float)target * 100f;
+					_fui.m_com.m_daka.m_progress.TweenValue(percent, 0.5f).SetDelay(0.5f);
 				}
 				else
 				{
 					_fui.m_com.m_daka.m_progress.value = 100.0;
 				}
-				_fui.m_com.m_daka.m_Text_jindu.text = num3 + "天";
-				_fui.m_com.m_daka.m_Text_day.text = num + "/" + num2;
+				_fui.m_com.m_daka.m_Text_jindu.text = days + "天";
+				_fui.m_com.m_daka.m_Text_day.text = todayCount + "/" + target;
 			}
 		});
 	}
