@@ -61,10 +61,10 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 		this._fui.m_com.m_gun_xz_list.RemoveChildrenToPool();
 		for (int i = 0; i < SingleBase<GunDataManager>.Instance().guns.Count; i++)
 		{
-			int data = 0;
+			int index = 0;
 			GunInfoPO info = SingleBase<GunDataManager>.Instance().guns[i];
-			SingleBase<GunDataManager>.Instance().GetInfo(info.id, out data);
-			(this._fui.m_com.m_gun_xz_list.AddItemFromPool() as UI_Com_ca_list).data = data;
+			SingleBase<GunDataManager>.Instance().GetInfo(info.id, out index);
+			(this._fui.m_com.m_gun_xz_list.AddItemFromPool() as UI_Com_ca_list).data = index;
 		}
 		// The carousel is virtual and looping, so a child index differs from an item index. The
 		// children are recycled while scrolling.
@@ -80,35 +80,35 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 		GunInfoPO info = SingleBase<GunDataManager>.Instance().guns[i];
 		SingleBase<GunDataManager>.Instance().GetInfo(info.id, out index);
 		info = SingleBase<GunDataManager>.Instance().GetCurSkinGun(info);
-		UI_ProgressBar4 ui_ProgressBar = obj as UI_ProgressBar4;
-		ui_ProgressBar.data = index;
+		UI_ProgressBar4 item = obj as UI_ProgressBar4;
+		item.data = index;
 		// The first rendered item's position becomes the base position. Every item is then offset
 		// from it by its own setPos.
 		if (this.gunSetpos == Vector3.zero)
 		{
-			this.gunSetpos = ui_ProgressBar.m_child.position;
+			this.gunSetpos = item.m_child.position;
 		}
-		ui_ProgressBar.m_child.m_icon_bg.icon = UIPackage.GetItemURL("枪械库", info.icon_bar_bg);
-		ui_ProgressBar.m_child.m_bar.icon = UIPackage.GetItemURL("枪械库", info.icon_bar);
+		item.m_child.m_icon_bg.icon = UIPackage.GetItemURL("枪械库", info.icon_bar_bg);
+		item.m_child.m_bar.icon = UIPackage.GetItemURL("枪械库", info.icon_bar);
 		// The scale is reset to 1 before the gun's own scale is applied, because pooled items keep
 		// the scale of a previous gun.
-		ui_ProgressBar.m_child.scaleX = 1f;
-		ui_ProgressBar.m_child.scaleY = 1f;
-		ui_ProgressBar.m_child.scaleX = info.setScale;
-		ui_ProgressBar.m_child.scaleY = info.setScale;
-		ui_ProgressBar.m_child.position = new Vector3(this.gunSetpos.x + info.setPos[0], this.gunSetpos.y + info.setPos[1], this.gunSetpos.z);
+		item.m_child.scaleX = 1f;
+		item.m_child.scaleY = 1f;
+		item.m_child.scaleX = info.setScale;
+		item.m_child.scaleY = info.setScale;
+		item.m_child.position = new Vector3(this.gunSetpos.x + info.setPos[0], this.gunSetpos.y + info.setPos[1], this.gunSetpos.z);
 		UserGun gunData = UserDataManager.GetGunData(info.id);
-		ui_ProgressBar.m_child.m_icon_bg.grayed = (gunData.type == GunDataType.Lock || gunData.type == GunDataType.UnLockThe);
-		ui_ProgressBar.m_child.m_bar.visible = (gunData.type == GunDataType.UnLockThe);
+		item.m_child.m_icon_bg.grayed = (gunData.type == GunDataType.Lock || gunData.type == GunDataType.UnLockThe);
+		item.m_child.m_bar.visible = (gunData.type == GunDataType.UnLockThe);
 		if (gunData.type == GunDataType.UnLockThe)
 		{
-			ui_ProgressBar.m_child.value = UserDataManager.User.unlockGun.progress;
+			item.m_child.value = UserDataManager.User.unlockGun.progress;
 		}
 		// An item in the selected gun's suit becomes the current component. Any other item falls
 		// back to the first child in view.
 		if (this._curGun.suitId == info.suitId)
 		{
-			this._curGunCom = ui_ProgressBar;
+			this._curGunCom = item;
 			return;
 		}
 		this.SetCurGunItem();
@@ -119,13 +119,13 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 		int firstChildInView = this._fui.m_com.m_gun_list.GetFirstChildInView();
 		// In a looping list the first-in-view index can be larger than numItems. Taking the modulo
 		// maps it back to a real item, for example 13 % 10 = 3.
-		int num = firstChildInView % this._fui.m_com.m_gun_list.numItems;
-		int num2 = this._fui.m_com.m_gun_list.ItemIndexToChildIndex(num);
+		int itemIndex = firstChildInView % this._fui.m_com.m_gun_list.numItems;
+		int childIndex = this._fui.m_com.m_gun_list.ItemIndexToChildIndex(itemIndex);
 		// The child exists only if that item is currently realised. Otherwise _curGunCom keeps its
 		// previous value.
-		if (num2 < this._fui.m_com.m_gun_list.numChildren)
+		if (childIndex < this._fui.m_com.m_gun_list.numChildren)
 		{
-			this._curGunCom = (UI_ProgressBar4)this._fui.m_com.m_gun_list.GetChildAt(num2);
+			this._curGunCom = (UI_ProgressBar4)this._fui.m_com.m_gun_list.GetChildAt(childIndex);
 		}
 	}
 
@@ -145,9 +145,9 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 	{
 		for (int i = 0; i < this._fui.m_com.m_gun_xz_list.numChildren; i++)
 		{
-			UI_Com_ca_list ui_Com_ca_list = this._fui.m_com.m_gun_xz_list.GetChildAt(i) as UI_Com_ca_list;
-			int data = (int)ui_Com_ca_list.data;
-			ui_Com_ca_list.m_selected.visible = (data == this._curIndex);
+			UI_Com_ca_list item = this._fui.m_com.m_gun_xz_list.GetChildAt(i) as UI_Com_ca_list;
+			int index = (int)item.data;
+			item.m_selected.visible = (index == this._curIndex);
 		}
 		if (this._curIndex >= 0 && this._curIndex < SingleBase<GunDataManager>.Instance().guns.Count)
 		{
@@ -193,10 +193,10 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 		{
 			// For an owned gun, "use" is shown only if it is the gun currently equipped. Otherwise
 			// "change" is shown.
-			bool flag = this._curGun.id == SingleMonoBase<GunManager>.GetInstance()._curGun.data.gunId;
-			this._fui.m_com.m_btn_use.visible = flag;
-			this._fui.m_com.m_btn_use.enabled = flag;
-			this._fui.m_com.m_btn_change.visible = !flag;
+			bool isEquipped = this._curGun.id == SingleMonoBase<GunManager>.GetInstance()._curGun.data.gunId;
+			this._fui.m_com.m_btn_use.visible = isEquipped;
+			this._fui.m_com.m_btn_use.enabled = isEquipped;
+			this._fui.m_com.m_btn_change.visible = !isEquipped;
 		}
 		// The selected carousel item is redrawn with the selected skin's art.
 		this._curGunCom.m_child.m_icon_bg.icon = UIPackage.GetItemURL("枪械库", this._curGun.icon_bar_bg);
@@ -215,12 +215,12 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 			for (int i = 0; i < suitList.Count; i++)
 			{
 				UserGun gunData = UserDataManager.GetGunData(suitList[i].id);
-				UI_Com_choice_item ui_Com_choice_item = this._fui.m_com.m_gun_color_list.AddItemFromPool() as UI_Com_choice_item;
-				ui_Com_choice_item.m_icon.url = UIPackage.GetItemURL("枪械库", suitList[i].icon_skin);
-				ui_Com_choice_item.m_lock.visible = (gunData.type != GunDataType.Owned);
-				ui_Com_choice_item.m_selected.visible = (suitList[i].id == this._curGun.id);
-				ui_Com_choice_item.m_bulb.visible = (gunData.type == GunDataType.Unclaimed || SingleBase<GunDataManager>.Instance().CheckGunUnLockSkin(suitList[i], suitList[0]));
-				ui_Com_choice_item.data = suitList[i];
+				UI_Com_choice_item item = this._fui.m_com.m_gun_color_list.AddItemFromPool() as UI_Com_choice_item;
+				item.m_icon.url = UIPackage.GetItemURL("枪械库", suitList[i].icon_skin);
+				item.m_lock.visible = (gunData.type != GunDataType.Owned);
+				item.m_selected.visible = (suitList[i].id == this._curGun.id);
+				item.m_bulb.visible = (gunData.type == GunDataType.Unclaimed || SingleBase<GunDataManager>.Instance().CheckGunUnLockSkin(suitList[i], suitList[0]));
+				item.data = suitList[i];
 			}
 			// Add is called on every rebuild, so the ClickGunSkin handler may be registered more
 			// than once.
@@ -232,13 +232,13 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 	{
 		// Ownership is read before _curGun is replaced by the clicked skin.
 		bool isOwn = UserDataManager.GetGunData(this._curGun.id).type == GunDataType.Owned;
-		UI_Com_choice_item ui_Com_choice_item = (UI_Com_choice_item)context.data;
+		UI_Com_choice_item clicked = (UI_Com_choice_item)context.data;
 		for (int i = 0; i < this._fui.m_com.m_gun_color_list.numChildren; i++)
 		{
-			UI_Com_choice_item ui_Com_choice_item2 = this._fui.m_com.m_gun_color_list.GetChildAt(i) as UI_Com_choice_item;
-			ui_Com_choice_item2.m_selected.visible = (ui_Com_choice_item2 == ui_Com_choice_item);
+			UI_Com_choice_item item = this._fui.m_com.m_gun_color_list.GetChildAt(i) as UI_Com_choice_item;
+			item.m_selected.visible = (item == clicked);
 		}
-		this._curGun = (GunInfoPO)ui_Com_choice_item.data;
+		this._curGun = (GunInfoPO)clicked.data;
 		this.UpdateCurGunInfo(UserDataManager.GetGunData(this._curGun.id));
 		this.UpdataGunInfoBySkin(UserDataManager.GetGunData(this._curGun.id), isOwn);
 	}
