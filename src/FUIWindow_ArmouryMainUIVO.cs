@@ -276,7 +276,7 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 			this._fui.m_com.m_kill_bar.visible = true;
 			// This is a progress percentage, for example 30 kills out of 120 gives 25. The value
 			// goes past 100 once the goal is exceeded.
-			this._fui.m_com.m_kill_bar.value = (float)killNumber / (float)this._curGun.unlockodds * 100f;
+			this._fui.m_com.m_kill_bar.value = (float)killNumber / this._curGun.unlockodds * 100f;
 			this._fui.m_com.m_kill_bar.m_title.text = killNumber + "/" + this._curGun.unlockodds;
 			return;
 		}
@@ -287,7 +287,7 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 			this._fui.m_com.m_btn_unLock.visible = (shotInHead >= this._curGun.unlockodds);
 			this._fui.m_com.m_btn_unLock.m_bulb.visible = (shotInHead >= this._curGun.unlockodds);
 			this._fui.m_com.m_kill_bar.visible = true;
-			this._fui.m_com.m_kill_bar.value = (float)shotInHead / (float)this._curGun.unlockodds * 100f;
+			this._fui.m_com.m_kill_bar.value = (float)shotInHead / this._curGun.unlockodds * 100f;
 			this._fui.m_com.m_kill_bar.m_title.text = shotInHead + "/" + this._curGun.unlockodds;
 		}
 	}
