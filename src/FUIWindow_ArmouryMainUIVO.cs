@@ -12,10 +12,6 @@ using UnityEngine;
 /// </summary>
 public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 {
-	public FUIWindow_ArmouryMainUIVO()
-	{
-	}
-
 	protected UI_ArmouryMainUI _fui;
 
 	public override void InitOnAwake()

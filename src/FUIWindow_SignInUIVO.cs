@@ -1,6 +1,5 @@
 using QianDao;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using FairyGUI;
 using UnityEngine;
 
@@ -9,10 +8,6 @@ using UnityEngine;
 /// </summary>
 public class FUIWindow_SignInUIVO : FUIWindowBase
 {
-	public FUIWindow_SignInUIVO()
-	{
-	}
-
 	protected UI_SignInUI _fui;
 
 	public override void InitOnAwake()

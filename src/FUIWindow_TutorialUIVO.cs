@@ -2,7 +2,6 @@ using JiaoXue;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using FairyGUI;
 using UnityEngine;
 
@@ -12,10 +11,6 @@ using UnityEngine;
 /// </summary>
 public class FUIWindow_TutorialUIVO : FUIWindowBase
 {
-	public FUIWindow_TutorialUIVO()
-	{
-	}
-
 	protected UI_TutorialUI _fui;
 
 	public override void InitOnAwake()
