@@ -39,12 +39,12 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 			TeldanexRedPacketManager.GetSingListRespose data = this.GetData(i);
 			if (data != null)
 			{
-				SignInfoPO value = PropertyManager.GetValue<SignInfoPO>(i);
+				SignInfoPO info = PropertyManager.GetValue<SignInfoPO>(i);
 				if (i < 7)
 				{
-					UI_Com_qiandao_item ui_Com_qiandao_item = this._fui.m_com.m_sign_list.AddItemFromPool() as UI_Com_qiandao_item;
-					ui_Com_qiandao_item.data = value;
-					ui_Com_qiandao_item.m_titile.text = value.des;
+					UI_Com_qiandao_item item = this._fui.m_com.m_sign_list.AddItemFromPool() as UI_Com_qiandao_item;
+					item.data = info;
+					item.m_titile.text = info.des;
 					if (data != null)
 					{
 						if (data.canget)
@@ -53,34 +53,34 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 							// overwrite earlier ones.
 							this._curSignData = data;
 						}
-						ui_Com_qiandao_item.m_img_cur_data.visible = data.canget;
-						ui_Com_qiandao_item.m_img_other_data.visible = !data.canget;
-						ui_Com_qiandao_item.m_img_get.visible = data.isalreadyget;
+						item.m_img_cur_data.visible = data.canget;
+						item.m_img_other_data.visible = !data.canget;
+						item.m_img_get.visible = data.isalreadyget;
 					}
-					ui_Com_qiandao_item.m_gold_num.visible = (value.rewardType == 1);
-					ui_Com_qiandao_item.m_icon.visible = (value.rewardType != 2);
-					ui_Com_qiandao_item.m_icon_gun.visible = (value.rewardType == 2);
-					if (value.rewardType == 0)
+					item.m_gold_num.visible = (info.rewardType == 1);
+					item.m_icon.visible = (info.rewardType != 2);
+					item.m_icon_gun.visible = (info.rewardType == 2);
+					if (info.rewardType == 0)
 					{
-						ui_Com_qiandao_item.m_icon.url = UIPackage.GetItemURL("签到", value.icon);
+						item.m_icon.url = UIPackage.GetItemURL("签到", info.icon);
 					}
-					else if (value.rewardType == 1)
+					else if (info.rewardType == 1)
 					{
 						// The gold icon is kept as the start point for the coin-fly animation in
 						// SignAward.
-						this._point = ui_Com_qiandao_item.m_icon;
-						ui_Com_qiandao_item.m_gold_num.text = "x" + value.rewardId;
-						ui_Com_qiandao_item.m_icon.url = UIPackage.GetItemURL("AllGlobal", value.icon);
+						this._point = item.m_icon;
+						item.m_gold_num.text = "x" + info.rewardId;
+						item.m_icon.url = UIPackage.GetItemURL("AllGlobal", info.icon);
 					}
-					else if (value.rewardType == 2)
+					else if (info.rewardType == 2)
 					{
-						ui_Com_qiandao_item.m_icon_gun.url = UIPackage.GetItemURL("枪械库", value.icon);
+						item.m_icon_gun.url = UIPackage.GetItemURL("枪械库", info.icon);
 					}
 				}
 				else
 				{
-					this._fui.m_com.m_sign_seven.m_titile.text = value.des;
-					this._fui.m_com.m_sign_seven.m_icon.url = UIPackage.GetItemURL("签到", value.icon);
+					this._fui.m_com.m_sign_seven.m_titile.text = info.des;
+					this._fui.m_com.m_sign_seven.m_icon.url = UIPackage.GetItemURL("签到", info.icon);
 					if (data.canget)
 					{
 						this._curSignData = data;
@@ -90,7 +90,7 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 				// that _curSignData points at.
 				if (this._curSignData != null && i == this._curSignData.day)
 				{
-					this._curInfo = value;
+					this._curInfo = info;
 				}
 			}
 		}
