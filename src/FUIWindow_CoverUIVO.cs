@@ -24,11 +24,11 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
 		{
 			m_wrapper = new GoWrapper();
 		}
-		GameObject gameObject = GameObject.Find("Spine_cover");
+		GameObject spineCover = GameObject.Find("Spine_cover");
 		NotificationCenter.DefaultCenter().AddObserver(this, UpdateLoading, "update_loading");
 		NotificationCenter.DefaultCenter().PostNotification("DESTORY_THIS");
 		global::Global.isFormalGame = true;
-		ShowSpine(gameObject);
+		ShowSpine(spineCover);
 		Statistics.In_Cover();
 	}
 
