@@ -102,12 +102,10 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
 	{
 		// Expects an ArrayList with a float progress first and an optional status text second.
 		ArrayList arrayList = (ArrayList)notif.Object;
-		float num = (float)arrayList[0];
-		_fui.m_progressbar.TweenValue(num, 0.4f);
+		_fui.m_progressbar.TweenValue((float)arrayList[0], 0.4f);
 		if (arrayList.Count > 1)
 		{
-			string text = (string)arrayList[1];
-			_fui.m_text.text = text;
+			_fui.m_text.text = (string)arrayList[1];
 		}
 	}
 
