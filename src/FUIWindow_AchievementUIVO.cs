@@ -43,9 +43,9 @@ public class FUIWindow_AchievementUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/ChengJiu");
 		var form = ChengJiu.UI_AchievementUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_AchievementUIVO fUIWindow_AchievementUIVO = new FUIWindow_AchievementUIVO();
-		fUIWindow_AchievementUIVO.SetWindow(form);
-		return fUIWindow_AchievementUIVO;
+		FUIWindow_AchievementUIVO windowVO = new FUIWindow_AchievementUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

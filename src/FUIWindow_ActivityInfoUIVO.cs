@@ -31,9 +31,9 @@ public class FUIWindow_ActivityInfoUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/HongBao");
 		var form = HongBao.UI_ActivityInfoUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_ActivityInfoUIVO fUIWindow_ActivityInfoUIVO = new FUIWindow_ActivityInfoUIVO();
-		fUIWindow_ActivityInfoUIVO.SetWindow(form);
-		return fUIWindow_ActivityInfoUIVO;
+		FUIWindow_ActivityInfoUIVO windowVO = new FUIWindow_ActivityInfoUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

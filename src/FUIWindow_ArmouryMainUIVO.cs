@@ -379,11 +379,11 @@ public class FUIWindow_ArmouryMainUIVO : FUIWindowBase
 	public static FUIWindowBase CreateWindow()
 	{
 		UIPackage.AddPackage("UI/QiangXieKu");
-		UI_ArmouryMainUI ui_ArmouryMainUI = UI_ArmouryMainUI.CreateInstance();
-		GRoot.inst.AddChild(ui_ArmouryMainUI);
-		FUIWindow_ArmouryMainUIVO fuiwindow_ArmouryMainUIVO = new FUIWindow_ArmouryMainUIVO();
-		fuiwindow_ArmouryMainUIVO.SetWindow(ui_ArmouryMainUI);
-		return fuiwindow_ArmouryMainUIVO;
+		UI_ArmouryMainUI form = UI_ArmouryMainUI.CreateInstance();
+		GRoot.inst.AddChild(form);
+		FUIWindow_ArmouryMainUIVO windowVO = new FUIWindow_ArmouryMainUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(GComponent window)

@@ -70,9 +70,9 @@ public class FUIWindow_ClockInTaskUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/HongBao");
 		var form = HongBao.UI_ClockInTaskUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_ClockInTaskUIVO fUIWindow_ClockInTaskUIVO = new FUIWindow_ClockInTaskUIVO();
-		fUIWindow_ClockInTaskUIVO.SetWindow(form);
-		return fUIWindow_ClockInTaskUIVO;
+		FUIWindow_ClockInTaskUIVO windowVO = new FUIWindow_ClockInTaskUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

@@ -130,11 +130,11 @@ public class FUIWindow_CoverUIVO : FUIWindowBase
 	public static FUIWindowBase CreateWindow()
 	{
 		FairyGUI.UIPackage.AddPackage("UI/FengMian");
-		UI_CoverUI uI_CoverUI = UI_CoverUI.CreateInstance();
-		FairyGUI.GRoot.inst.AddChild(uI_CoverUI);
-		FUIWindow_CoverUIVO fUIWindow_CoverUIVO = new FUIWindow_CoverUIVO();
-		fUIWindow_CoverUIVO.SetWindow(uI_CoverUI);
-		return fUIWindow_CoverUIVO;
+		UI_CoverUI form = UI_CoverUI.CreateInstance();
+		FairyGUI.GRoot.inst.AddChild(form);
+		FUIWindow_CoverUIVO windowVO = new FUIWindow_CoverUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

@@ -59,9 +59,9 @@ public class FUIWindow_GetMoneyMainUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/HongBao");
 		var form = UI_GetMoneyMainUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_GetMoneyMainUIVO fUIWindow_GetMoneyMainUIVO = new FUIWindow_GetMoneyMainUIVO();
-		fUIWindow_GetMoneyMainUIVO.SetWindow(form);
-		return fUIWindow_GetMoneyMainUIVO;
+		FUIWindow_GetMoneyMainUIVO windowVO = new FUIWindow_GetMoneyMainUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

@@ -87,9 +87,9 @@ public class FUIWindow_OfflineUIVO: FUIWindowBase
         UIPackage.AddPackage("UI/ZhuJieMian");
         var window = ZhuJieMian.UI_OfflineUI.CreateInstance();
         GRoot.inst.AddChild(window);
-        FUIWindow_OfflineUIVO o = new FUIWindow_OfflineUIVO();
-        o.SetWindow(window);
-        return o;
+        FUIWindow_OfflineUIVO windowVO = new FUIWindow_OfflineUIVO();
+        windowVO.SetWindow(window);
+        return windowVO;
     }
 
     public override void SetWindow(GComponent window)

@@ -54,9 +54,9 @@ public class FUIWindow_RedPacketDetailsUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/HongBao");
 		var form = UI_RedPacketDetailsUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_RedPacketDetailsUIVO fUIWindow_RedPacketDetailsUIVO = new FUIWindow_RedPacketDetailsUIVO();
-		fUIWindow_RedPacketDetailsUIVO.SetWindow(form);
-		return fUIWindow_RedPacketDetailsUIVO;
+		FUIWindow_RedPacketDetailsUIVO windowVO = new FUIWindow_RedPacketDetailsUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

@@ -77,9 +77,9 @@ public class FUIWindow_RedPacketUIVO : FUIWindowBase
 		FairyGUI.UIPackage.AddPackage("UI/HongBao");
 		var form = UI_RedPacketUI.CreateInstance();
 		FairyGUI.GRoot.inst.AddChild(form);
-		FUIWindow_RedPacketUIVO fUIWindow_RedPacketUIVO = new FUIWindow_RedPacketUIVO();
-		fUIWindow_RedPacketUIVO.SetWindow(form);
-		return fUIWindow_RedPacketUIVO;
+		FUIWindow_RedPacketUIVO windowVO = new FUIWindow_RedPacketUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(FairyGUI.GComponent window)

@@ -242,11 +242,11 @@ public class FUIWindow_SignInUIVO : FUIWindowBase
 	public static FUIWindowBase CreateWindow()
 	{
 		UIPackage.AddPackage("UI/QianDao");
-		UI_SignInUI ui_SignInUI = UI_SignInUI.CreateInstance();
-		GRoot.inst.AddChild(ui_SignInUI);
-		FUIWindow_SignInUIVO fuiwindow_SignInUIVO = new FUIWindow_SignInUIVO();
-		fuiwindow_SignInUIVO.SetWindow(ui_SignInUI);
-		return fuiwindow_SignInUIVO;
+		UI_SignInUI form = UI_SignInUI.CreateInstance();
+		GRoot.inst.AddChild(form);
+		FUIWindow_SignInUIVO windowVO = new FUIWindow_SignInUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(GComponent window)

@@ -197,11 +197,11 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
 	public static FUIWindowBase CreateWindow()
 	{
 		UIPackage.AddPackage("UI/JiaoXue");
-		UI_TutorialUI ui_TutorialUI = UI_TutorialUI.CreateInstance();
-		GRoot.inst.AddChild(ui_TutorialUI);
-		FUIWindow_TutorialUIVO fuiwindow_TutorialUIVO = new FUIWindow_TutorialUIVO();
-		fuiwindow_TutorialUIVO.SetWindow(ui_TutorialUI);
-		return fuiwindow_TutorialUIVO;
+		UI_TutorialUI form = UI_TutorialUI.CreateInstance();
+		GRoot.inst.AddChild(form);
+		FUIWindow_TutorialUIVO windowVO = new FUIWindow_TutorialUIVO();
+		windowVO.SetWindow(form);
+		return windowVO;
 	}
 
 	public override void SetWindow(GComponent window)
