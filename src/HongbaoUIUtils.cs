@@ -13,20 +13,20 @@ public class HongbaoUIUtils
     {
         // The next envelope flies to the slot one past the current count, capped at the maximum;
         // counts above 3 give null.
-        int num = SingleBase<RedPackManager>.Instance().GetGameRedContainerCount() + 1;
-        if (num > SingleBase<RedPackManager>.Instance().GetGameRedMax())
+        int slot = SingleBase<RedPackManager>.Instance().GetGameRedContainerCount() + 1;
+        if (slot > SingleBase<RedPackManager>.Instance().GetGameRedMax())
         {
-            num = SingleBase<RedPackManager>.Instance().GetGameRedMax();
+            slot = SingleBase<RedPackManager>.Instance().GetGameRedMax();
         }
-        if (num == 1)
+        if (slot == 1)
         {
             return _point1;
         }
-        if (num == 2)
+        if (slot == 2)
         {
             return _point2;
         }
-        if (num == 3)
+        if (slot == 3)
         {
             return _point3;
         }
@@ -50,8 +50,8 @@ public class HongbaoUIUtils
         _point1 = com.m_point1;
         _point2 = com.m_point2;
         _point3 = com.m_point3;
-        int num = UnityEngine.Mathf.Min(SingleBase<RedPackManager>.Instance().GetGameRedContainerCount(), SingleBase<RedPackManager>.Instance().GetGameRedMax());
-        if (num > 0)
+        int count = UnityEngine.Mathf.Min(SingleBase<RedPackManager>.Instance().GetGameRedContainerCount(), SingleBase<RedPackManager>.Instance().GetGameRedMax());
+        if (count > 0)
         {
             com.visible = true;
         }
@@ -59,22 +59,22 @@ public class HongbaoUIUtils
         {
             com.visible = false;
         }
-        if (num > 0)
+        if (count > 0)
         {
             GList list = com.m_list;
             int numChildren = list.numChildren;
-            if (numChildren > num)
+            if (numChildren > count)
             {
                 // Children are removed or added until the count matches, so rows are reused
                 // between refreshes.
-                for (int i = numChildren - 1; i > num - 1; i--)
+                for (int i = numChildren - 1; i > count - 1; i--)
                 {
                     list.RemoveChildAt(i, true);
                 }
             }
             else
             {
-                for (int i = numChildren; i < num; i++)
+                for (int i = numChildren; i < count; i++)
                 {
                     var item = UI_Com_Img_Hongbao.CreateInstance();
                     list.AddChild(item);
@@ -84,7 +84,7 @@ public class HongbaoUIUtils
             }
             // Background height follows the rows: 33 plus 84 per envelope, so 3 envelopes give
             // 285.
-            com.m_bg.height = 33 + 84 * num;
+            com.m_bg.height = 33 + 84 * count;
         }
     }
 }
