@@ -166,8 +166,7 @@ public class UIUtils
         int loadId = SingleBase<LevelDataManager>.Instance().GetLevelInfo(UserDataManager.User.level).loadId;
         int page_num = UserDataManager.User.page + 1;
 
-        string retValue = "level_" + loadId + "_" + page_num;
-        return retValue;
+        return "level_" + loadId + "_" + page_num;
     }
 
     public static int CurLevelSceneType()
@@ -187,7 +186,7 @@ public class UIUtils
         {
             return;
         }
-        FUIWindow_AutoCloseTipUIVO autoCloseTipUIWindow = (FUIWindow_AutoCloseTipUIVO)SingleBase<FUIPopupManager>.Instance().CustomCreateWindow(FUIWindowId.AutoCloseTipUI, tip);
+        SingleBase<FUIPopupManager>.Instance().CustomCreateWindow(FUIWindowId.AutoCloseTipUI, tip);
     }
 
     public static void ShowWait()
