@@ -439,7 +439,6 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
     private void InNextBattle()
     {
         LevelInfoPO levelInfoPO = SingleBase<LevelDataManager>.Instance().GetLevelInfo(UserDataManager.User.level);
-        int loadId = levelInfoPO.loadId;
 
         // Remaining pages load in the same scene and reset the HUD; after the last page the win
         // flow runs.
