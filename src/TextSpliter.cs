@@ -48,15 +48,15 @@ public class TextSpliter
         s.maxWidth = textField.maxWidth;
         s.htmlText = UBBParser.inst.Parse(str);
 
-        List<int> lineIndex = new List<int>();
+        List<int> lineLengths = new List<int>();
         // Per-line character counts become the split sizes passed to Parse.
         foreach (var line in s.lines)
         {
-            lineIndex.Add((int)line.charCount);
+            lineLengths.Add(line.charCount);
         }
         s.Dispose();
 
-        return Parse(text, lineIndex, raw);
+        return Parse(text, lineLengths, raw);
     }
 
     /// <summary>
