@@ -101,11 +101,11 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
 
     public void UpdateTryRocket(Notification notif)
     {
-        float p = UserDataManager.GetTryRocket();
+        float progress = UserDataManager.GetTryRocket();
         // Full progress (100) shows the ready animation; anything less shows the video animation.
-        _fui.m_btn_try_gun.m_icon.m_spine_point.visible = p >= 100;
+        _fui.m_btn_try_gun.m_icon.m_spine_point.visible = progress >= 100;
         _fui.m_btn_try_gun.m_icon.m_spine_point_video.visible = !_fui.m_btn_try_gun.m_icon.m_spine_point.visible;
-        _fui.m_btn_try_gun.m_icon.m_progress.value = p;
+        _fui.m_btn_try_gun.m_icon.m_progress.value = progress;
         if (UserDataManager.CanTryRocket())
         {
             _fui.m_btn_try_gun.m_icon.m_videoIcon.visible = false;
@@ -275,12 +275,12 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
 
         // Hit rate uses the stage's total target count over shots fired, e.g. 6 targets in 8 shots
         // gives 75; it can exceed 100 when one shot hits several.
-        float p = ((float)killAllEnemey / (float)shootBulletCount) * 100;
+        float hitRate = ((float)killAllEnemey / (float)shootBulletCount) * 100;
 
         _fui.t_showMingzhong.Play();
         _fui.m_mingzhonglv.m_value.text = "0%";
         float timebg = 0.5f;
-        GTween.To(0, p, timebg).OnUpdate((GTweener tween) =>
+        GTween.To(0, hitRate, timebg).OnUpdate((GTweener tween) =>
         {
             _fui.m_mingzhonglv.m_value.text = (int)tween.value.d + "%";
         });
@@ -291,7 +291,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
         if(_fui == null){
             yield break;
         }
-        HitRateInfoPO hitRateInfoPO = SingleBase<LevelDataManager>.Instance().GetHitRate(p);
+        HitRateInfoPO hitRateInfoPO = SingleBase<LevelDataManager>.Instance().GetHitRate(hitRate);
         if (hitRateInfoPO != null)
         {
             AudioManager.PlaySound(SoundId.sound_ui_hitRatio2);
