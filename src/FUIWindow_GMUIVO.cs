@@ -121,12 +121,12 @@ public class FUIWindow_GMUIVO : FUIWindowBase
             if (strs[i].Contains("\n"))
             {
                 //去掉多余
-                string[] doubleStr = strs[i].Split('\n');
-                for (int j = 0; j < doubleStr.Length; j++)
+                string[] lines = strs[i].Split('\n');
+                for (int j = 0; j < lines.Length; j++)
                 {
-                    if (!doubleStr[j].Contains("\n") && doubleStr[j] != "")
+                    if (!lines[j].Contains("\n") && lines[j] != "")
                     {
-                        strs[i] = doubleStr[j];
+                        strs[i] = lines[j];
                     }
                 }
             }
