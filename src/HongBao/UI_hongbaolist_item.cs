@@ -55,12 +55,12 @@ namespace HongBao
 			double se_num = num_money/100.0f;
 			if(num_money%100!=0)
 			{
-				this.m_se.text = System.Convert.ToDouble(se_num).ToString("0.00");
+				this.m_se.text = se_num.ToString("0.00");
 			}
 			else
 			{
 				
-				this.m_se.text = System.Convert.ToDouble(se_num).ToString("0");
+				this.m_se.text = se_num.ToString("0");
 			}
 
 			//红包类型
