@@ -374,8 +374,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                object r = m.Invoke(this, arg == null ? null : new[] { arg });
-                if (r is IEnumerator e && message == "Start") StartCoroutine(e);
+                if (m.Invoke(this, arg == null ? null : new[] { arg }) is IEnumerator e && message == "Start") StartCoroutine(e);
             }
             catch (TargetInvocationException e)
             {
