@@ -72,9 +72,9 @@ Argument -q mutes the game's log.";
 		if (_alc != null)
 			_alc.Unload();
 		_alc = new World();
-		Type p = _alc.LoadFromAssemblyPath(typeof(Program).Assembly.Location).GetType("Program");
-		_world = (Func<string, string>)Delegate.CreateDelegate(typeof(Func<string, string>), p.GetMethod("Run"));
-		return (string)p.GetMethod("Boot", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		Type program = _alc.LoadFromAssemblyPath(typeof(Program).Assembly.Location).GetType("Program");
+		_world = (Func<string, string>)Delegate.CreateDelegate(typeof(Func<string, string>), program.GetMethod("Run"));
+		return (string)program.GetMethod("Boot", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 	}
 
 	/// <summary>Runs one command line (see the usage text) and returns what the Player printed.</summary>
@@ -84,13 +84,13 @@ Argument -q mutes the game's log.";
 			return _world(command);
 		command = command.Trim();
 		Say("> " + command);
-		string[] a = command.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+		string[] parts = command.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
 		try
 		{
 			if (Ended)
 				Say("the game has ended");
-			else if (a.Length > 0)
-				Do(a[0].ToLowerInvariant(), a.Length > 1 ? a[1].Trim() : "");
+			else if (parts.Length > 0)
+				Do(parts[0].ToLowerInvariant(), parts.Length > 1 ? parts[1].Trim() : "");
 		}
 		catch (IndexOutOfRangeException)
 		{
@@ -144,14 +144,14 @@ Argument -q mutes the game's log.";
 
 	static void Do(string verb, string arg)
 	{
-		string[] n = arg.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = arg.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		switch (verb)
 		{
 			case "click": Click(arg); break;
 			case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
 			case "type": TypeText(arg); break;
-			case "down": Touch(0, Num(n[0]), Num(n[1])); break;
-			case "drag": Touch(1, Num(n[0]), Num(n[1])); break;
+			case "down": Touch(0, Num(words[0]), Num(words[1])); break;
+			case "drag": Touch(1, Num(words[0]), Num(words[1])); break;
 			case "up": Touch(2, 0, 0); break;
 			case "wait": Frames(Num(arg)); return;
 			case "tree":
@@ -312,9 +312,9 @@ Argument -q mutes the game's log.";
 			GObject next = null;
 			for (int i = c == null ? -1 : c.numChildren - 1; i >= 0; i--)
 			{
-				GObject k = c.GetChildAt(i);
-				if ((k.name == seg || "m_" + k.name == seg) && (next == null || !next.visible && k.visible))
-					next = k;
+				GObject child = c.GetChildAt(i);
+				if ((child.name == seg || "m_" + child.name == seg) && (next == null || !next.visible && child.visible))
+					next = child;
 			}
 			int index;
 			if (next == null && c != null && int.TryParse(seg, out index) && index >= 0 && index < c.numChildren)
