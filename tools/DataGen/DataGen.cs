@@ -43,12 +43,12 @@ static class DataGen
 		string[] props = { "boom_barrel", "wood_box", "gold", "board", "platform" };
 		for (int i = 0; i < props.Length; i++)
 			Res(2001 + i, "Map/Prop/", props[i]);
-		Res(2017, "Fly/", "coin");
-		Res(2021, "Fly/", "hbao");
+		Res(Global.RES_ID_COIN, "Fly/", "coin");
+		Res(Global.RES_ID_HBAO, "Fly/", "hbao");
 		Res(3001, "Gun/", "gun_sniper");
 		Res(3002, "Gun/", "gun_rifle");
 		Res(3003, "Gun/", "gun_rocket");
-		Res(4001, "UI3D/", "state_bar");
+		Res(Global.RES_ID_STATE_BAR, "UI3D/", "state_bar");
 		for (int i = 2; i <= 4; i++)
 			Res(4000 + i, "UI3D/", "hurt_" + i);
 		Res(5001, "Map/Role/", "role_a");
@@ -107,10 +107,10 @@ static class DataGen
 	static void Guns()
 	{
 		// One round: a single shot waits for a reload, and the player's gun reloads only when empty.
-		Gun(new GunInfoPO { id = 101, name = "狙击枪", des = "一枪一个，弹无虚发", resbId = 3001, suitId = 1, type = 1, atk = 100, capacity = 1, bulletSpeed = 500, firingRate = 0.5f, loadSpeed = 1, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 2, 2 } });
-		Gun(new GunInfoPO { id = 102, name = "突击步枪", des = "连续射击，火力压制", resbId = 3002, type = 2, unlockodds = 50, atk = 60, capacity = 8, bulletSpeed = 400, firingRate = 0.2f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 4, 3 } });
-		Gun(new GunInfoPO { id = 103, name = "冲锋枪", des = "按住自动连射", resbId = 3002, type = 3, unlockodds = 50, atk = 40, capacity = 12, bulletSpeed = 400, firingRate = 0.15f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 1, 5, 4 } });
-		Gun(new GunInfoPO { id = 201, name = "火箭筒", des = "爆炸范围伤害", resbId = 3003, type = 1, bulletType = 1, boomRange = 4, boomForce = 500, tryGun = 1, atk = 300, capacity = 3, bulletSpeed = 60, firingRate = 1, loadSpeed = 1, bulletResId = 302, sound_gun_fire = (int)Snd.rocket_fire, _defLevel = { 5, 1, 2 } });
+		Gun(new GunInfoPO { id = 101, name = "狙击枪", des = "一枪一个，弹无虚发", resbId = 3001, suitId = 1, type = (int)GunType.Single_Shot, atk = 100, capacity = 1, bulletSpeed = 500, firingRate = 0.5f, loadSpeed = 1, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 2, 2 } });
+		Gun(new GunInfoPO { id = 102, name = "突击步枪", des = "连续射击，火力压制", resbId = 3002, type = (int)GunType.Semi_Automatic, unlockodds = 50, atk = 60, capacity = 8, bulletSpeed = 400, firingRate = 0.2f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 2, 4, 3 } });
+		Gun(new GunInfoPO { id = 103, name = "冲锋枪", des = "按住自动连射", resbId = 3002, type = (int)GunType.Automatic, unlockodds = 50, atk = 40, capacity = 12, bulletSpeed = 400, firingRate = 0.15f, loadSpeed = 0.8f, bulletResId = 301, sound_gun_fire = (int)Snd.gun_fire, _defLevel = { 1, 5, 4 } });
+		Gun(new GunInfoPO { id = 201, name = "火箭筒", des = "爆炸范围伤害", resbId = 3003, type = (int)GunType.Single_Shot, bulletType = 1, boomRange = 4, boomForce = 500, tryGun = 1, atk = 300, capacity = 3, bulletSpeed = 60, firingRate = 1, loadSpeed = 1, bulletResId = 302, sound_gun_fire = (int)Snd.rocket_fire, _defLevel = { 5, 1, 2 } });
 		Skin(1011, "狙击枪·迷彩", 4, 2, "用狙击枪击杀2个敌人");
 		Skin(1012, "狙击枪·黄金", 5, 10, "用狙击枪爆头10次");
 		Skin(1013, "狙击枪·赤焰", 3, 0, "观看视频解锁");
