@@ -21,9 +21,9 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
     /// The flag is Unity's pause state: true when the app goes to the background, false when it
     /// comes back.
     /// </summary>
-    void OnApplicationPause(bool focus)
+    void OnApplicationPause(bool paused)
     {
-        if (focus)
+        if (paused)
         {
             Debug.Log("进入后台");
             SaveTime();
@@ -87,29 +87,29 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
             Debug.Log("计算离线时间:" + 0);
             return;
         }
-        // Example: with OfflineMaxTime 60 and two hours away, l is capped at 3600 s. At 1200 base
-        // earnings per hour, that gives about 1200 coins. The config values are in minutes and l
-        // is in seconds.
-        long l = (BXDateUtil.CurrentMs() - _data.saveTime) / 1000;
+        // Example: with OfflineMaxTime 60 and two hours away, awaySeconds is capped at 3600 s. At
+        // 1200 base earnings per hour, that gives about 1200 coins. The config values are in minutes
+        // and awaySeconds is in seconds.
+        long awaySeconds = (BXDateUtil.CurrentMs() - _data.saveTime) / 1000;
         long timsMin = ConstantsInfoStatic.OfflineminTime * 60;
         long timsmax = ConstantsInfoStatic.OfflineMaxTime * 60;
 
-        if(l < timsMin)
+        if(awaySeconds < timsMin)
         {
             awardGold = 0;
-            Debug.Log("离线时间没有到达::" + timsMin + "|" + l);
+            Debug.Log("离线时间没有到达::" + timsMin + "|" + awaySeconds);
             return;
         }
 
-        if (l > timsmax)
+        if (awaySeconds > timsmax)
         {
-            l = timsmax;
+            awaySeconds = timsmax;
         }
         float dm_second = UserDataManager.GetBaseEarnigs() / 3600f;
-        float money = dm_second * l;
+        float money = dm_second * awaySeconds;
         // The cast truncates, so a fraction of a coin is dropped.
         awardGold =(int) money;
-        Debug.Log("计算离线时间:" + l + "|奖励金币数:" + awardGold);
+        Debug.Log("计算离线时间:" + awaySeconds + "|奖励金币数:" + awardGold);
     }
     /// <summary>
     /// 获取奖励
@@ -130,10 +130,10 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
     {
         // The key is the type name plus newEditionId. Changing the suffix reads a different key,
         // so earlier saves start over as a new object.
-        string userID = typeof(T).ToString()+ newEditionId;
-        if (PlayerPrefs.HasKey(userID))
+        string key = typeof(T).ToString()+ newEditionId;
+        if (PlayerPrefs.HasKey(key))
         {
-            T obj = JsonToObject<T>(PlayerPrefs.GetString(userID));
+            T obj = JsonToObject<T>(PlayerPrefs.GetString(key));
             Debug.Log("读取离线数据成功!");
             return obj;
         }
@@ -162,15 +162,13 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
     public static string ObjectToJSON<T>(T obj)
     {
         DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
-        string json = string.Empty;
         using (MemoryStream ms = new MemoryStream())
         {
             serializer.WriteObject(ms, obj);//是把源对象转化成json
             ms.Seek(0, SeekOrigin.Begin);
             using (StreamReader reader = new StreamReader(ms))
             {
-                json = reader.ReadToEnd();
-                return json;
+                return reader.ReadToEnd();
             }
         }
     }
