@@ -51,7 +51,6 @@ public class RedPackManager : SingleBase<RedPackManager>
         _redCompleteLevel = DataRead<RedCompleteLevel>();
 
         _isPopupActivityInf = !BXDateUtil.IsSameDay();
-        long dt = BXDateUtil.ConvertDateTimeToLong(DateTime.Now);
     }
 
     /// <summary>
@@ -144,8 +143,8 @@ public class RedPackManager : SingleBase<RedPackManager>
                 {
                     RedPackManager.Instance().UpdateMoney();
                     // int.Parse throws if redamount is not a plain integer string.
-                    int r = int.Parse(respose.redamount);
-                     ShowDetails(respose.redpacketid, redtype, r);// 显示红包金额详情
+                    int amount = int.Parse(respose.redamount);
+                     ShowDetails(respose.redpacketid, redtype, amount);// 显示红包金额详情
                     NotificationCenter.DefaultCenter().PostNotification("UI_SET_RAD_ALLMONEY");
                     callBack();
                 }
@@ -300,9 +299,9 @@ public class RedPackManager : SingleBase<RedPackManager>
                 if (type == (int)TeldanexRedPacketManager.RedPacketCode.SUCESS)
                 {
                     RedPackManager.Instance().UpdateMoney();
-                    int r = int.Parse(respose.redamount);
+                    int amount = int.Parse(respose.redamount);
                     NotificationCenter.DefaultCenter().PostNotification("UI_SET_RAD_ALLMONEY");
-                    ShowDetails(respose.redpacketid, TeldanexRedPacketManager.RedPacketType.noraml, r);// 显示红包金额详情
+                    ShowDetails(respose.redpacketid, TeldanexRedPacketManager.RedPacketType.noraml, amount);// 显示红包金额详情
                 }
             });
     }
@@ -338,10 +337,10 @@ public class RedPackManager : SingleBase<RedPackManager>
     private T DataRead<T>() where T : new()
     {
         // The key is the bare type name, with no version suffix, unlike the offline award save.
-        string userID = typeof(T).ToString();
-        if (PlayerPrefs.HasKey(userID))
+        string key = typeof(T).ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            return JsonToObject<T>(PlayerPrefs.GetString(userID));
+            return JsonToObject<T>(PlayerPrefs.GetString(key));
         }
         return new T();
     }
@@ -367,15 +366,13 @@ public class RedPackManager : SingleBase<RedPackManager>
     public static string ObjectToJSON<T>(T obj)
     {
         DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
-        string json = string.Empty;
         using (MemoryStream ms = new MemoryStream())
         {
             serializer.WriteObject(ms, obj);//是把源对象转化成json
             ms.Seek(0, SeekOrigin.Begin);
             using (StreamReader reader = new StreamReader(ms))
             {
-                json = reader.ReadToEnd();
-                return json;
+                return reader.ReadToEnd();
             }
         }
     }
