@@ -241,18 +241,18 @@ public class UserDataManager:SingleBase<UserDataManager>
 	/// <param name="type">Type.</param>
 	public static float GetGunAttr(int id, GunAttrType type){
 		UserGun gun = UserDataManager.GetGunData(id);
-		GunInfoPO json = PropertyManager.GetValue<GunInfoPO>(id);
+		GunInfoPO info = PropertyManager.GetValue<GunInfoPO>(id);
 
 		// Throws if the gun has no stored attribute for this type; the stored level is not used in
 		// the value returned.
 		int attr = gun.attr [(int)type];
 
 		if (type == GunAttrType.atk) {
-			return json.atk;
+			return info.atk;
 		} else if (type == GunAttrType.capacity) {
-			return json.capacity;
+			return info.capacity;
 		} else {
-			return json.motility;
+			return info.motility;
 		}
 	}
 
@@ -419,7 +419,7 @@ public class UserDataManager:SingleBase<UserDataManager>
 }
 
 public class UserData{
-	public int curGunId = 101;
+	public int curGunId = UserDataManager.DEF_GUN;
 	public float tryRocketProgress = 0;	//试用火箭炮进度
     public List<int> tryGunId = new List<int>();          //用来记录试过哪几把枪,添加的时候弹出弹窗(新手引导使用到了这个记录,如果不添加新手引导枪的默认参数的话就不需要记录试枪)
    //("CHANGE_GUN"刚好是把试的枪的参数传进去)
