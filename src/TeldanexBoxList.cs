@@ -66,23 +66,23 @@ public class TeldanexBoxList : MonoBehaviour
             if (request.Exception == null && !string.IsNullOrEmpty(response.DataAsText))
             {
                 //解码
-                TeldanexBoxListResp r = null;
+                TeldanexBoxListResp reply = null;
                 try
                 {
-                    r = JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
+                    reply = JsonMapper.ToObject<TeldanexBoxListResp>(BXBase64Util.Base64Decode(response.DataAsText));
                 }
                 catch (Exception)
                 {
                 }
-                if (r == null || r.adverts == null)
+                if (reply == null || reply.adverts == null)
                 {
                     callback(0);
                     return;
                 }
                 // Fields are copied into the existing resp instead of replacing it, so callers of
                 // GetMoreGameListData see the last good reply.
-                resp.code = r.code;
-                resp.adverts = r.adverts;
+                resp.code = reply.code;
+                resp.adverts = reply.adverts;
                 // 1 signals data is ready; 0 covers transport errors, empty bodies and bad replies alike.
                 callback(1);
             }
@@ -105,8 +105,7 @@ public class TeldanexBoxList : MonoBehaviour
         // callback(1).
         for (int i = 0; i < resp.adverts.icon.Length; i++)
         {
-            TeldanexBoxListData data = resp.adverts.icon[i]; ;
-            list.Add(data);
+            list.Add(resp.adverts.icon[i]);
         }
         return list;
     }
@@ -155,7 +154,6 @@ public class TeldanexBoxList : MonoBehaviour
             // key gives MD5("eyJ..." + key); the server must rebuild it the same way.
             string content = BXBase64Util.Base64Encode(JsonMapper.ToJson(this));
             string sign = BXMD5Util.GetMD5(content + key, false);
-            string value = "content=" + content + "&sign=" + sign;
             Hashtable table = new Hashtable();
             table.Add("content", content);
             table.Add("sign", sign);
@@ -171,7 +169,6 @@ public class TeldanexBoxList : MonoBehaviour
             // Same signing scheme as the box list request, so both endpoints share one key.
             string content = BXBase64Util.Base64Encode(JsonMapper.ToJson(this));
             string sign = BXMD5Util.GetMD5(content + key, false);
-            string value = "content=" + content + "&sign=" + sign;
             Hashtable table = new Hashtable();
             table.Add("content", content);
             table.Add("sign", sign);
