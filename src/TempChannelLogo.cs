@@ -56,7 +56,7 @@ public class TempChannelLogo : MonoBehaviour
         float screenHeight = Screen.height;
 
         float screenRatio = SCREEN_HEIGHT / SCREEN_WIDTH;
-        float rateRatio = (float)screenHeight / (float)screenWidth;
+        float rateRatio = screenHeight / screenWidth;
 
         // Shrinks only on screens taller than 750x1334; a 2.0 ratio gives a scale of about 0.78.
         if (screenRatio < rateRatio)
