@@ -45,16 +45,16 @@ public class ResPrefabManager : SingleBase<ResPrefabManager>
 
     public ResPrefabId GetPrefab(GameObject memory, int resId, Vector3 pos, Quaternion rotation)
     {
-        GameObject newObj = GameObject.Instantiate(memory, pos, rotation) as GameObject;
+        GameObject newObj = GameObject.Instantiate(memory, pos, rotation);
         // If the prefab already carries ResPrefabId, that component is reused and its fields are
         // overwritten.
-        ResPrefabId temp = BXMonoUtil.GetOrAddComponent<ResPrefabId>(newObj);
-        temp.resId = resId;
-        temp.uuid = uuid;
-        temp.obj = newObj;
+        ResPrefabId prefabId = BXMonoUtil.GetOrAddComponent<ResPrefabId>(newObj);
+        prefabId.resId = resId;
+        prefabId.uuid = uuid;
+        prefabId.obj = newObj;
         uuid = uuid + 1;
 
-        return temp;
+        return prefabId;
     }
 
 
