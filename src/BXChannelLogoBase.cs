@@ -247,8 +247,7 @@ public class BXChannelLogoBase : MonoBehaviour
         obj.data = data;
         if (!data.video)
         {
-            GameObject go = CreateSprite(data.logoPath, data.pixel);
-            obj.logo = go;
+            obj.logo = CreateSprite(data.logoPath, data.pixel);
         }
         return obj;
     }
