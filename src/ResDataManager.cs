@@ -28,10 +28,9 @@ public static class ResDataManager
     public static GameObject SpwanGun(int resId, Transform parent)
     {
         GameObject temp = GamePoolManager.Instance().Spawn(resId, parent).gameObject;
-        // Resets the local transform so the object sits exactly at the parent's origin. (0,0,0,1)
-        // is the identity rotation.
+        // Resets the local transform so the object sits exactly at the parent's origin.
         temp.transform.localPosition = Vector3.zero;
-        temp.transform.localRotation = new Quaternion(0, 0, 0, 1);
+        temp.transform.localRotation = Quaternion.identity;
         temp.transform.localScale = new Vector3(1f, 1f, 1f);
         temp.SetActive(true);
         return temp;
