@@ -126,7 +126,7 @@ public class FUIWindow_BattleUIVO : FUIWindowBase
             UserDataManager.User.tryGunId.Clear();
             UserDataManager.User.tryGunCapacity.Clear();
 
-            UserDataManager.AddTryGun(Global.RES_ID_RECTOR);
+            UserDataManager.AddTryGun(Global.RES_ID_ROCKET);
 
             UserDataManager.ResetTryRocket();
 

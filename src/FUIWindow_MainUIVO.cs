@@ -277,7 +277,7 @@ public class FUIWindow_MainUIVO : FUIWindowBase
             // battle.
             UserDataManager.User.tryGunId.Clear();
             UserDataManager.User.tryGunCapacity.Clear();
-            UserDataManager.AddTryGun(Global.RES_ID_RECTOR);
+            UserDataManager.AddTryGun(Global.RES_ID_ROCKET);
             UserDataManager.ResetTryRocket();
             UpdateTryRocket(null);
             UserDataManager.SaveUser();

@@ -150,10 +150,10 @@ public class FUIWindow_TutorialUIVO : FUIWindowBase
 	private void First_Try_RPG(TutorialType type)
 	{
 		// The RPG step finishes only when a CHANGE_GUN notification arrives whose first element
-		// equals Global.RES_ID_RECTOR. Any other gun id leaves the step open.
+		// equals Global.RES_ID_ROCKET. Any other gun id leaves the step open.
 		NotificationCenter.DefaultCenter().AddObserver(this, delegate(Notification notif)
 		{
-			if ((int)((ArrayList)notif.Object)[0] == Global.RES_ID_RECTOR)
+			if ((int)((ArrayList)notif.Object)[0] == Global.RES_ID_ROCKET)
 			{
 				SingleBase<TutorialManager>.Instance().RPG_Click = null;
 				this.SaveType(type);

@@ -26,7 +26,7 @@ public class Global
     public static int RES_ID_HURT3 = 4003;
     public static int RES_ID_HURT4 = 4004;
 
-    public static int RES_ID_RECTOR = 201;
+    public static int RES_ID_ROCKET = 201;
     public static int RES_ID_COIN = 2017;
     public static int RES_ID_HBAO = 2021;
     

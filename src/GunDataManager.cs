@@ -27,9 +27,9 @@ public class GunDataManager : SingleBase<GunDataManager>
 				}
 				value.Add(item);
 			}
-			// Trial guns (tryGun 1) and every id from RES_ID_RECTOR up stay out of the collection
+			// Trial guns (tryGun 1) and every id from RES_ID_ROCKET up stay out of the collection
 			// list, so indexes into guns skip them.
-			if (item.tryGun != 1 && item.id < Global.RES_ID_RECTOR)
+			if (item.tryGun != 1 && item.id < Global.RES_ID_ROCKET)
 			{
 				guns.Add(item);
 			}
@@ -134,7 +134,7 @@ public class GunDataManager : SingleBase<GunDataManager>
 		{
 			GunDataType type = UserDataManager.GetGunData(value2.id).type;
 			// A type of 0 counts as owned; with isPro only tryGun 0 guns are counted.
-			if (type == 0 && value2.id < Global.RES_ID_RECTOR)
+			if (type == 0 && value2.id < Global.RES_ID_ROCKET)
 			{
 				if (isPro)
 				{

@@ -190,7 +190,7 @@ public class GunManager : SingleMonoBase<GunManager>
 
         bool isTryOver = false;
         int gunId = _resGun.data.gunId;
-        if (gunId == Global.RES_ID_RECTOR)
+        if (gunId == Global.RES_ID_ROCKET)
         {
             isTryOver = _resGun.data.capacity <= 0;
         }
@@ -223,12 +223,12 @@ public class GunManager : SingleMonoBase<GunManager>
 
     private bool IsResRocket()
     {
-        return _resGun.data.gunId == Global.RES_ID_RECTOR;
+        return _resGun.data.gunId == Global.RES_ID_ROCKET;
     }
 
     public bool IsRocket()
     {
-        return CurrGun().data.gunId == Global.RES_ID_RECTOR;
+        return CurrGun().data.gunId == Global.RES_ID_ROCKET;
     }
 
     public int GetCapacityMax()
@@ -370,7 +370,7 @@ public class GunManager : SingleMonoBase<GunManager>
         Gun gun = CurrGun();
         // The rocket is never reloaded by hand, and the other guns only when below their full
         // capacity.
-        if (gun.data.gunId != Global.RES_ID_RECTOR && gun.data.capacity < UserDataManager.GetGunAttr(gun.data.gunId, GunAttrType.capacity))
+        if (gun.data.gunId != Global.RES_ID_ROCKET && gun.data.capacity < UserDataManager.GetGunAttr(gun.data.gunId, GunAttrType.capacity))
         {
             PlayChargeAni(gun);
         }
@@ -389,7 +389,7 @@ public class GunManager : SingleMonoBase<GunManager>
         PlayAni(gun, "gun_loading");
         // A rocket's ammo is not refilled; only its Fireturn is reset to 1, so one shot is allowed
         // before the next reload.
-        if (gun.data.gunId == Global.RES_ID_RECTOR)
+        if (gun.data.gunId == Global.RES_ID_ROCKET)
         {
             gun.data.Fireturn = 1;
         }

@@ -33,7 +33,7 @@ public class GunShootData
         float baseDamage = UserDataManager.GetBaseDamage();
 
         /*==================  数据转换层 Start  ================== */
-        isRocket = data.gunId == Global.RES_ID_RECTOR;
+        isRocket = data.gunId == Global.RES_ID_ROCKET;
         //这里的atk是攻击力
         gunHurt = data.atk + baseDamage;
         bulletSpeed = info.bulletSpeed;

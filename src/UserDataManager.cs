@@ -260,7 +260,7 @@ public class UserDataManager:SingleBase<UserDataManager>
 	{
 		UserGun gun = GetGunData (id);
 		//单独统计枪械的积分
-		if (gun.type != GunDataType.Owned && id < Global.RES_ID_RECTOR) {
+		if (gun.type != GunDataType.Owned && id < Global.RES_ID_ROCKET) {
 			AchievementUtils.UpdateTimes (AchievementType.UnlockGun, 1);
 		}
 		gun.type = GunDataType.Owned;
