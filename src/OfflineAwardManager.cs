@@ -105,8 +105,8 @@ public class OfflineAwardManager : SingleMonoBase<OfflineAwardManager>
         {
             awaySeconds = timsmax;
         }
-        float dm_second = UserDataManager.GetBaseEarnigs() / 3600f;
-        float money = dm_second * awaySeconds;
+        float goldPerSecond = UserDataManager.GetBaseEarnigs() / 3600f;
+        float money = goldPerSecond * awaySeconds;
         // The cast truncates, so a fraction of a coin is dropped.
         awardGold =(int) money;
         Debug.Log("计算离线时间:" + awaySeconds + "|奖励金币数:" + awardGold);
