@@ -772,32 +772,32 @@ public class RoleControl : MonoBehaviour
     {
         if (roleData.moveType == RoleMoveType.downWalk)
         {
-            HandleKey((int)KEY_ACTION.DownIdle);
+            HandleKey(KEY_ACTION.DownIdle);
         }
         else
         {
-            HandleKey((int)KEY_ACTION.Idle);
+            HandleKey(KEY_ACTION.Idle);
         }
     }
 
     public void Walk()
     {
-        HandleKey((int)KEY_ACTION.Walk);
+        HandleKey(KEY_ACTION.Walk);
     }
 
     public void Run()
     {
-        HandleKey((int)KEY_ACTION.Run);
+        HandleKey(KEY_ACTION.Run);
     }
 
     public void DownWalk()
     {
-        HandleKey((int)KEY_ACTION.DownWalk);
+        HandleKey(KEY_ACTION.DownWalk);
     }
 
     public void Fall()
     {
-        HandleKey((int)KEY_ACTION.Fall);
+        HandleKey(KEY_ACTION.Fall);
     }
 
     public void Hurt(float hurt)
@@ -809,14 +809,14 @@ public class RoleControl : MonoBehaviour
         if (attrLife - curHurt > hurt)
         {
             curHurt += hurt;
-            HandleKey((int)KEY_ACTION.Hurt);
+            HandleKey(KEY_ACTION.Hurt);
         }
         else
         {
             // 死亡
             attrLife = 0;
             SetLife(attrLife, attrMaxLife);
-            HandleKey((int)KEY_ACTION.Die);
+            HandleKey(KEY_ACTION.Die);
             PhysxRoleManager.Instance.RoleDie(this.transform);
             NotificationCenter.DefaultCenter().PostNotification("kill_enemey");
         }

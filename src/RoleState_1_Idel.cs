@@ -29,42 +29,42 @@ public class RoleState_1_Idel : State<RoleControl>
         // is.
         switch (msg.mMsg)
         {
-            case (int)KEY_ACTION.StandDown:
+            case KEY_ACTION.StandDown:
                 {
                     entity.ToRoleState_3_StandDown();
                     break;
                 }
-            case (int)KEY_ACTION.Die:
+            case KEY_ACTION.Die:
                 {
                     entity.ToRoleState_4_Die();
                     break;
                 }
-            case (int)KEY_ACTION.Walk:
+            case KEY_ACTION.Walk:
                 {
                     entity.ToRoleState_5_Walk();
                     break;
                 }
-            case (int)KEY_ACTION.Scare:
+            case KEY_ACTION.Scare:
                 {
                     entity.ToRoleState_6_Scare();
                     break;
                 }
-            case (int)KEY_ACTION.Hurt:
+            case KEY_ACTION.Hurt:
                 {
                     entity.ToRoleState_7_Hurt();
                     break;
                 }
-            case (int)KEY_ACTION.Run:
+            case KEY_ACTION.Run:
                 {
                     entity.ToRoleState_8_Run();
                     break;
                 }
-            case (int)KEY_ACTION.DownWalk:
+            case KEY_ACTION.DownWalk:
                 {
                     entity.ToRoleState_9_Down_Walk();
                     break;
                 }
-            case (int)KEY_ACTION.Fall:
+            case KEY_ACTION.Fall:
                 {
                     entity.ToRoleState_10_Fall();
                     break;

@@ -29,21 +29,21 @@ public class RoleState_3_Down_Idel : State<RoleControl>
         // ignored.
         switch (msg.mMsg)
         {
-            case (int)KEY_ACTION.Die:
+            case KEY_ACTION.Die:
                 {
                     {
                         entity.ToRoleState_4_Die();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Hurt:
+            case KEY_ACTION.Hurt:
                 {
                     {
                         entity.ToRoleState_7_Hurt();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.DownWalk:
+            case KEY_ACTION.DownWalk:
                 {
                     {
                         entity.ToRoleState_9_Down_Walk();

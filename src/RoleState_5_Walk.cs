@@ -29,42 +29,42 @@ public class RoleState_5_Walk : State<RoleControl>
         // are ignored here.
         switch (msg.mMsg)
         {
-            case (int)KEY_ACTION.Idle:
+            case KEY_ACTION.Idle:
                 {
                     {
                         entity.ToRoleState_1_Idel();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.StandDown:
+            case KEY_ACTION.StandDown:
                 {
                     {
                         entity.ToRoleState_3_StandDown();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Die:
+            case KEY_ACTION.Die:
                 {
                     {
                         entity.ToRoleState_4_Die();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Scare:
+            case KEY_ACTION.Scare:
                 {
                     {
                         entity.ToRoleState_6_Scare();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Hurt:
+            case KEY_ACTION.Hurt:
                 {
                     {
                         entity.ToRoleState_7_Hurt();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Run:
+            case KEY_ACTION.Run:
                 {
                     {
                         entity.ToRoleState_8_Run();

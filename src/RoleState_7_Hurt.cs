@@ -29,35 +29,35 @@ public class RoleState_7_Hurt : State<RoleControl>
         // not restart.
         switch (msg.mMsg)
         {
-            case (int)KEY_ACTION.Idle:
+            case KEY_ACTION.Idle:
                 {
                     {
                         entity.ToRoleState_1_Idel();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Die:
+            case KEY_ACTION.Die:
                 {
                     {
                         entity.ToRoleState_4_Die();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Walk:
+            case KEY_ACTION.Walk:
                 {
                     {
                         entity.ToRoleState_5_Walk();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Run:
+            case KEY_ACTION.Run:
                 {
                     {
                         entity.ToRoleState_8_Run();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.DownWalk:
+            case KEY_ACTION.DownWalk:
                 {
                     {
                         entity.ToRoleState_9_Down_Walk();

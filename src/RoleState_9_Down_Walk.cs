@@ -29,21 +29,21 @@ public class RoleState_9_Down_Walk : State<RoleControl>
         // ignored.
         switch (msg.mMsg)
         {
-            case (int)KEY_ACTION.DownIdle:
+            case KEY_ACTION.DownIdle:
                 {
                     {
                         entity.ToRoleState_3_DownIdel();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Die:
+            case KEY_ACTION.Die:
                 {
                     {
                         entity.ToRoleState_4_Die();
                         break;
                     }
                 }
-            case (int)KEY_ACTION.Hurt:
+            case KEY_ACTION.Hurt:
                 {
                     {
                         entity.ToRoleState_7_Hurt();
