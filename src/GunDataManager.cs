@@ -15,7 +15,7 @@ public class GunDataManager : SingleBase<GunDataManager>
 	public void Init()
 	{
 		// Call Init only once; calling it again appends duplicates to both guns and skinGuns.
-		foreach (GunInfoPO item in (IEnumerable)PropertyManager.GetDic<GunInfoPO>().Values)
+		foreach (GunInfoPO item in PropertyManager.GetDic<GunInfoPO>().Values)
 		{
 			// suitId 0 means the gun belongs to no skin set, so it is never grouped.
 			if (item.suitId != 0)
@@ -42,10 +42,10 @@ public class GunDataManager : SingleBase<GunDataManager>
 	/// </summary>
 	public GunInfoPO GetCurSkinGun(GunInfoPO info)
 	{
-		GunInfoPO value = PropertyManager.GetValue<GunInfoPO>(UserDataManager.User.curGunId);
-		if (info.suitId == value.suitId && info.suitId != 0)
+		GunInfoPO curGun = PropertyManager.GetValue<GunInfoPO>(UserDataManager.User.curGunId);
+		if (info.suitId == curGun.suitId && info.suitId != 0)
 		{
-			return value;
+			return curGun;
 		}
 		return info;
 	}
@@ -66,17 +66,17 @@ public class GunDataManager : SingleBase<GunDataManager>
 	public GunInfoPO GetInfo(int id, out int index)
 	{
 		index = 0;
-		GunInfoPO value = PropertyManager.GetValue<GunInfoPO>(id);
-		if (value == null)
+		GunInfoPO gunInfo = PropertyManager.GetValue<GunInfoPO>(id);
+		if (gunInfo == null)
 		{
 			return null;
 		}
-		List<GunInfoPO> suitList = GetSuitList(value.suitId);
+		List<GunInfoPO> suitList = GetSuitList(gunInfo.suitId);
 		if (suitList != null)
 		{
 			for (int i = 0; i < suitList.Count; i++)
 			{
-				if (suitList[i].id == value.id)
+				if (suitList[i].id == gunInfo.id)
 				{
 					for (int j = 0; j < guns.Count; j++)
 					{
@@ -108,7 +108,7 @@ public class GunDataManager : SingleBase<GunDataManager>
 	/// </summary>
 	public bool NewUnLockGun()
 	{
-		foreach (GunInfoPO item in (IEnumerable)PropertyManager.GetDic<GunInfoPO>().Values)
+		foreach (GunInfoPO item in PropertyManager.GetDic<GunInfoPO>().Values)
 		{
 			if (item.tryGun == 0)
 			{
@@ -129,27 +129,27 @@ public class GunDataManager : SingleBase<GunDataManager>
 	public int GetOwnedGunCount(bool isPro)
 	{
 		IDictionary dic = PropertyManager.GetDic<GunInfoPO>();
-		int num = 0;
-		foreach (GunInfoPO value2 in dic.Values)
+		int count = 0;
+		foreach (GunInfoPO info in dic.Values)
 		{
-			GunDataType type = UserDataManager.GetGunData(value2.id).type;
+			GunDataType type = UserDataManager.GetGunData(info.id).type;
 			// A type of 0 counts as owned; with isPro only tryGun 0 guns are counted.
-			if (type == 0 && value2.id < Global.RES_ID_ROCKET)
+			if (type == GunDataType.Owned && info.id < Global.RES_ID_ROCKET)
 			{
 				if (isPro)
 				{
-					if (value2.tryGun == 0)
+					if (info.tryGun == 0)
 					{
-						num++;
+						count++;
 					}
 				}
 				else
 				{
-					num++;
+					count++;
 				}
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -162,16 +162,16 @@ public class GunDataManager : SingleBase<GunDataManager>
 		{
 			return -1;
 		}
-		int num = UserDataManager.User.unlockGun.unLockGunId;
-		GunInfoPO value = PropertyManager.GetValue<GunInfoPO>(num);
+		int gunId = UserDataManager.User.unlockGun.unLockGunId;
+		GunInfoPO gunInfo = PropertyManager.GetValue<GunInfoPO>(gunId);
 		if (isAddPro)
 		{
 			// Example: unlockodds 25 needs four calls with true to reach 100.
-			UserDataManager.User.unlockGun.progress += (float)value.unlockodds;
+			UserDataManager.User.unlockGun.progress += gunInfo.unlockodds;
 		}
 		if (UserDataManager.User.unlockGun.progress >= 100f)
 		{
-			UserGun gunData = UserDataManager.GetGunData(num);
+			UserGun gunData = UserDataManager.GetGunData(gunId);
 			gunData.type = GunDataType.Unclaimed;
 			UserDataManager.User.unlockGun.unLockGunId = -1;
 			UserDataManager.User.unlockGun.progress = 0f;
@@ -181,8 +181,8 @@ public class GunDataManager : SingleBase<GunDataManager>
 			{
 				UserDataManager.SaveUser();
 			}
-			Statistics.GainGun(num);
-			return num;
+			Statistics.GainGun(gunId);
+			return gunId;
 		}
 		return -1;
 	}
@@ -232,31 +232,31 @@ public class GunDataManager : SingleBase<GunDataManager>
 		int tryGun = skinInfo.tryGun;
 		if (tryGun == 3)
 		{
-			if (gunData.type != 0)
+			if (gunData.type != GunDataType.Owned)
 			{
 				return true;
 			}
 		}
 		else if (tryGun == 4)
 		{
-			UserGun gunData2 = UserDataManager.GetGunData(info.id);
-			if (gunData2 == null)
+			UserGun baseGunData = UserDataManager.GetGunData(info.id);
+			if (baseGunData == null)
 			{
 				return false;
 			}
-			if (gunData2.killNumber >= skinInfo.unlockodds && gunData.type != 0)
+			if (baseGunData.killNumber >= skinInfo.unlockodds && gunData.type != GunDataType.Owned)
 			{
 				return true;
 			}
 		}
 		else if (tryGun == 5)
 		{
-			UserGun gunData3 = UserDataManager.GetGunData(info.id);
-			if (gunData3 == null)
+			UserGun baseGunData = UserDataManager.GetGunData(info.id);
+			if (baseGunData == null)
 			{
 				return false;
 			}
-			if (gunData3.shotInHead >= skinInfo.unlockodds && gunData.type != 0)
+			if (baseGunData.shotInHead >= skinInfo.unlockodds && gunData.type != GunDataType.Owned)
 			{
 				return true;
 			}
