@@ -21,18 +21,18 @@ public class EffectManager : SingleMonoBase<EffectManager>
 			// Zero ids and duplicates are skipped so each resource is pooled once.
 			if (resId != 0 && !this.effectPool.ContainsKey(resId))
 			{
-				GameObject toMemory = SingleBase<ResPrefabManager>.Instance().GetToMemory(resId);
-				if (!(toMemory == null))
+				GameObject memory = SingleBase<ResPrefabManager>.Instance().GetToMemory(resId);
+				if (memory != null)
 				{
-					this.effectPool.Add(resId, toMemory);
+					this.effectPool.Add(resId, memory);
 				}
 			}
 		}
-		using (Dictionary<int, GameObject>.ValueCollection.Enumerator enumerator2 = this.effectPool.Values.GetEnumerator())
+		using (Dictionary<int, GameObject>.ValueCollection.Enumerator enumerator = this.effectPool.Values.GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				GameObject memory = enumerator2.Current;
+				GameObject memory = enumerator.Current;
 				this.AddPool(memory, 1);
 			}
 		}
@@ -54,16 +54,16 @@ public class EffectManager : SingleMonoBase<EffectManager>
 		{
 			// Unpooled effects are marked DontDestroyOnLoad and still go through Despawn
 			// afterwards.
-			Component component = (Component)SingleBase<ResPrefabManager>.Instance().GetPrefab(key);
+			Component component = SingleBase<ResPrefabManager>.Instance().GetPrefab(key);
 			transform = component.transform;
 			BXMonoUtil.GetOrAddComponent<DontDestroyOnLoad>(component.gameObject);
 		}
 		transform.position = pos;
 		base.StartCoroutine(this.DelayEffect(transform));
-		ParticleSystem component2 = transform.GetComponent<ParticleSystem>();
-		if (component2 != null)
+		ParticleSystem particle = transform.GetComponent<ParticleSystem>();
+		if (particle != null)
 		{
-			component2.Play();
+			particle.Play();
 		}
 	}
 

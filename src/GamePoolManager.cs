@@ -46,11 +46,11 @@ public class GamePoolManager : SingleBase<GamePoolManager>
 
 	public void AddPoolObjcet(PoolType type, int resId, int count = 1)
 	{
-		GameObject toMemory = SingleBase<ResPrefabManager>.Instance().GetToMemory(resId);
+		GameObject memory = SingleBase<ResPrefabManager>.Instance().GetToMemory(resId);
 		// GetToMemory returning null here would throw when reading its transform.
-		if (!this._pools[type].IsCreatePool(toMemory.transform))
+		if (!this._pools[type].IsCreatePool(memory.transform))
 		{
-			this.AddPool(this._pools[type], toMemory, count);
+			this.AddPool(this._pools[type], memory, count);
 		}
 	}
 
@@ -65,12 +65,12 @@ public class GamePoolManager : SingleBase<GamePoolManager>
 		BXDebugUtil.StartCacheTime(0);
 		foreach (ResPrefabInfoPO info in PropertyManager.GetDic<ResPrefabInfoPO>().Values)
 		{
-			PoolType pooltype2 = (PoolType)info.pooltype;
+			PoolType pooltype = (PoolType)info.pooltype;
 			// Only effect and follow-effect resources are preloaded at startup; other pooled types
 			// must be added before spawning.
-			if (pooltype2 == PoolType.effect || pooltype2 == PoolType.effectfollow)
+			if (pooltype == PoolType.effect || pooltype == PoolType.effectfollow)
 			{
-				this.AddPoolObjcet(pooltype2, info.id, 1);
+				this.AddPoolObjcet(pooltype, info.id, 1);
 			}
 		}
 		BXDebugUtil.EndCacheTime("载入global res", 0);
@@ -86,18 +86,18 @@ public class GamePoolManager : SingleBase<GamePoolManager>
 
 	public void SpawnAsync(int resId, Action<Transform> action)
 	{
-		ResPrefabInfoPO value = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
+		ResPrefabInfoPO info = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
 		// An unknown id still invokes the callback, with null, so callers must handle it.
-		if (value == null)
+		if (info == null)
 		{
 			Debug.Log("res id = null:" + resId);
 			action(null);
 			return;
 		}
-		PoolType pooltype = (PoolType)value.pooltype;
+		PoolType pooltype = (PoolType)info.pooltype;
 		if (pooltype == PoolType.none)
 		{
-			SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(SingleBase<ResPrefabManager>.Instance().GetAsyncToMemory(value.id, delegate(GameObject org)
+			SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(SingleBase<ResPrefabManager>.Instance().GetAsyncToMemory(info.id, delegate(GameObject org)
 			{
 				Transform instance = UnityEngine.Object.Instantiate<Transform>(org.transform);
 				// ResPrefabId records the resource id so UnSpawn can decide between pool and
@@ -109,34 +109,34 @@ public class GamePoolManager : SingleBase<GamePoolManager>
 			}));
 			return;
 		}
-		Transform transform = this._pools[pooltype].Spawn(value.prefabName);
-		ResPrefabId orAddComponent = BXMonoUtil.GetOrAddComponent<ResPrefabId>(transform);
-		orAddComponent.resId = resId;
-		orAddComponent.obj = transform.gameObject;
+		Transform transform = this._pools[pooltype].Spawn(info.prefabName);
+		ResPrefabId pooledId = BXMonoUtil.GetOrAddComponent<ResPrefabId>(transform);
+		pooledId.resId = resId;
+		pooledId.obj = transform.gameObject;
 		action(transform);
 	}
 
 	public Transform Spawn(int resId)
 	{
-		ResPrefabInfoPO value = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
-		if (value == null)
+		ResPrefabInfoPO info = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
+		if (info == null)
 		{
 			Debug.Log("res id = null:" + resId);
 			return null;
 		}
-		PoolType pooltype = (PoolType)value.pooltype;
+		PoolType pooltype = (PoolType)info.pooltype;
 		Transform transform;
 		if (pooltype == PoolType.none)
 		{
-			transform = UnityEngine.Object.Instantiate<Transform>(SingleBase<ResPrefabManager>.Instance().GetToMemory(value.id).transform);
+			transform = UnityEngine.Object.Instantiate<Transform>(SingleBase<ResPrefabManager>.Instance().GetToMemory(info.id).transform);
 		}
 		else
 		{
-			transform = this._pools[pooltype].Spawn(value.prefabName);
+			transform = this._pools[pooltype].Spawn(info.prefabName);
 		}
-		ResPrefabId orAddComponent = BXMonoUtil.GetOrAddComponent<ResPrefabId>(transform);
-		orAddComponent.resId = resId;
-		orAddComponent.obj = transform.gameObject;
+		ResPrefabId prefabId = BXMonoUtil.GetOrAddComponent<ResPrefabId>(transform);
+		prefabId.resId = resId;
+		prefabId.obj = transform.gameObject;
 		return transform;
 	}
 
@@ -147,8 +147,8 @@ public class GamePoolManager : SingleBase<GamePoolManager>
 		try
 		{
 			int resId = obj.GetComponent<ResPrefabId>().resId;
-			ResPrefabInfoPO propertyValue = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
-			PoolType pooltype = (PoolType)propertyValue.pooltype;
+			ResPrefabInfoPO info = PropertyManager.GetValue<ResPrefabInfoPO>(resId);
+			PoolType pooltype = (PoolType)info.pooltype;
 			if (pooltype == PoolType.none)
 			{
 				UnityEngine.Object.Destroy(obj.gameObject);
