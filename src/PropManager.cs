@@ -28,18 +28,18 @@ public class PropManager
 
 	private void InsertProp(Transform transform, float mass)
 	{
-		Rigidbody component = transform.GetComponent<Rigidbody>();
-		if (component == null)
+		Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
+		if (rigidbody == null)
 		{
 			return;
 		}
 		if (mass > 0f)
 		{
-			component.mass = mass;
+			rigidbody.mass = mass;
 		}
 		int instanceID = transform.GetInstanceID();
 		// Dictionary.Add throws if the same transform is registered twice before ClearLevel.
-		this.m_Props.Add(instanceID, component);
+		this.m_Props.Add(instanceID, rigidbody);
 	}
 
 	private void RemoveProp(Transform transform)
@@ -52,25 +52,25 @@ public class PropManager
 	{
 		// Gold counts as lost only once it falls 10 units below the configured bottom, e.g. a
 		// bottom of -5 gives a cutoff of -15.
-		float num = PhysxConfiguration.Instance.UnderOutsideBottom - 10f;
+		float lostBelow = PhysxConfiguration.Instance.UnderOutsideBottom - 10f;
 		// Walks backwards so RemoveAt does not shift entries still to be visited.
-		for (int i = this.m_Goldeness.Count - 1; i > -1; i--)
+		for (int i = this.m_GoldTransforms.Count - 1; i > -1; i--)
 		{
-			Transform transform = this.m_Goldeness[i];
+			Transform transform = this.m_GoldTransforms[i];
 			if (transform == null)
 			{
-				this.m_Goldeness.RemoveAt(i);
+				this.m_GoldTransforms.RemoveAt(i);
 			}
-			else if (transform.position.y < num)
+			else if (transform.position.y < lostBelow)
 			{
 				// Removed from the list before RemoveBreakable so a fallen gold is handled once;
 				// it is then made kinematic to stop it falling further.
-				this.m_Goldeness.RemoveAt(i);
+				this.m_GoldTransforms.RemoveAt(i);
 				this.RemoveBreakable(transform);
-				Rigidbody component = transform.GetComponent<Rigidbody>();
-				if (component != null)
+				Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
+				if (rigidbody != null)
 				{
-					component.isKinematic = true;
+					rigidbody.isKinematic = true;
 				}
 			}
 		}
@@ -88,7 +88,7 @@ public class PropManager
 
 	public void RegisterGold(Transform gold, float mass)
 	{
-		this.m_Goldeness.Add(gold);
+		this.m_GoldTransforms.Add(gold);
 		this.m_Golden.Add(gold.GetInstanceID());
 		PropEffectManager.Instance.RegisterGlod(gold);
 		this.InsertProp(gold, mass);
@@ -112,12 +112,12 @@ public class PropManager
 				AchievementUtils.UpdateTimes(AchievementType.GoldenShot, 1);
 				NotificationCenter.DefaultCenter().PostNotification("kill_enemey");
 				int level = UserDataManager.User.level;
-				int num = SingleBase<LevelDataManager>.Instance().GetOneGold(level);
+				int gold = SingleBase<LevelDataManager>.Instance().GetOneGold(level);
 				if (SingleBase<UserDataManager>.Instance().isCompleteLevelPage(UserDataManager.User.level, UserDataManager.User.page))
 				{
-					num = 1;
+					gold = 1;
 				}
-				SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(this.AddGold(num));
+				SingleMonoBase<CoroutineManger>.GetInstance().StartCoroutine(this.AddGold(gold));
 				// NextLevel fires when the last gold is removed; in the map editor no reward or
 				// level change happens.
 				if (this.m_Golden.Count == 0)
@@ -166,7 +166,7 @@ public class PropManager
 
 	private List<int> m_Golden = new List<int>();
 
-	private List<Transform> m_Goldeness = new List<Transform>();
+	private List<Transform> m_GoldTransforms = new List<Transform>();
 
 	private Dictionary<int, Rigidbody> m_Props = new Dictionary<int, Rigidbody>();
 }
