@@ -49,11 +49,11 @@ public class CollisionManager
             return;
         }
         // Squared speeds are compared with squared limits, so no square root is needed.
-        float colMagSend = collision.relativeVelocity.sqrMagnitude;
+        float colMagSqr = collision.relativeVelocity.sqrMagnitude;
         GameObject colObj = collision.gameObject;
         if (colObj.layer == PhysxConfiguration.PhysxRole)
         {
-            if (colMagSend > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
+            if (colMagSqr > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
             {
                 PhysxRoleManager.Instance.HeavyHit(colRigi);
             }
@@ -74,11 +74,11 @@ public class CollisionManager
             return;
         }
         //子弹碰撞力
-        float colMagSend = collision.relativeVelocity.sqrMagnitude;
+        float colMagSqr = collision.relativeVelocity.sqrMagnitude;
         GameObject colObj = collision.gameObject;
         if (colObj.layer == PhysxConfiguration.PhysxRole)
         {
-            if (colMagSend > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
+            if (colMagSqr > PhysxConfiguration.Instance.RoleHeavyLimitForceSqr)
             {
                 PhysxRoleManager.Instance.HeavyHit(colRigi);
             }
@@ -95,7 +95,7 @@ public class CollisionManager
         else if (colObj.layer == PhysxConfiguration.PhysxSolid || colObj.layer == PhysxConfiguration.PhysxBreak)
         {
             //子弹碰撞力
-            if (colMagSend > PhysxConfiguration.Instance.BreakableLimitForceSqr)
+            if (colMagSqr > PhysxConfiguration.Instance.BreakableLimitForceSqr)
             {
                 BreakableEffect(gameObject);
             }
