@@ -12,7 +12,7 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 
 	public Camera camera;
 	public static int goldNum = 10;
-	public static float boomDix = 10;
+	public static float boomRange = 10;
 	public List<GameObject> golds = new List<GameObject>();
 
 	GObject tPoint;
@@ -76,9 +76,9 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 		{
 			tPoint = FUIWindow_MainUIVO.point;	
 		}
-		// boomDix is static, so the UI burst radius (6) and the battle burst radius (10) overwrite
+		// boomRange is static, so the UI burst radius (6) and the battle burst radius (10) overwrite
 		// each other.
-		boomDix = 6;
+		boomRange = 6;
 		SpawnGold(pos, ratio,2);
 
 
@@ -91,7 +91,7 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 			return;
 		}
 		tPoint = FUIWindow_BattleUIVO.point;
-		boomDix = 10;
+		boomRange = 10;
 		SpawnGold(pos,1,0);
 	}
 
@@ -113,9 +113,9 @@ public class CoinFlyManager : SingleBase<CoinFlyManager> {
 			ngold.gameObject.SetActive(true);
 			ngold.transform.position = pos;
 			golds.Add(ngold);
-			var tempX = BXRandomUtil.Range(pos.x-boomDix, pos.x+boomDix);
-			var tempY = BXRandomUtil.Range(pos.y-boomDix, pos.y+boomDix);
-			var tempZ = BXRandomUtil.Range(pos.z-boomDix, pos.z+boomDix);
+			var tempX = BXRandomUtil.Range(pos.x-boomRange, pos.x+boomRange);
+			var tempY = BXRandomUtil.Range(pos.y-boomRange, pos.y+boomRange);
+			var tempZ = BXRandomUtil.Range(pos.z-boomRange, pos.z+boomRange);
 			var targetPoint = new Vector3(tempX, tempY, tempZ); 
 
 
