@@ -179,7 +179,7 @@ public class EditorRoleControl : MonoBehaviour
         }
 
         // forwardPos prevents flipping direction twice while staying at the same end.
-        if (pos >= spline.totalLength - 0f || pos <= -0f)
+        if (pos >= spline.totalLength || pos <= 0f)
         {
             if (forwardPos != pos)
             {

@@ -716,7 +716,7 @@ public class RoleControl : MonoBehaviour
 
         // A flip happens only at an exact end value. forwardPos stops the same end from flipping
         // the direction again on the following frames.
-        if (pos >= spline.totalLength - 0 || pos <= -0)
+        if (pos >= spline.totalLength || pos <= 0)
         {
             if (forwardPos != pos)
             {
