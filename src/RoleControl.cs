@@ -898,13 +898,13 @@ public class RoleControl : MonoBehaviour
     /// Returns the decimal digit at the given index, counted from the right. For example, 345 at
     /// index 1 gives "4".
     /// </summary>
-    public string GetSprName(int sHort, int index)
+    public string GetSprName(int number, int index)
     {
         for (int i = 0; i < index; i++)
         {
-            sHort /= 10;
+            number /= 10;
         }
-        return (sHort % 10).ToString();
+        return (number % 10).ToString();
     }
 
     IEnumerator ResetHurtShow(GameObject obj)
@@ -942,10 +942,10 @@ public class RoleControl : MonoBehaviour
     {
         // 固定角色路径
         BezierSpline curve = data.curve;
-        GameObject g1 = new GameObject("pathLine");
-        g1.transform.SetParent(root);
+        GameObject pathLine = new GameObject("pathLine");
+        pathLine.transform.SetParent(root);
 
-        Bezier3DSpline bLine = g1.AddComponent<Bezier3DSpline>();
+        Bezier3DSpline bLine = pathLine.AddComponent<Bezier3DSpline>();
         bLine.SetClosed(curve.closed);
         bLine.SetCacheDensity(curve.cacheDensity);
 
@@ -972,7 +972,7 @@ public class RoleControl : MonoBehaviour
         }
 
         bLine.orientations.Clear();
-        curve.quaternions.ForEach(temp => bLine.orientations.Add((Quaternion?)temp.ToV3()));
+        curve.quaternions.ForEach(temp => bLine.orientations.Add(temp.ToV3()));
 
         bLine.AutoKnot.Clear();
         bLine.AutoKnot.AddRange(curve.auto);
