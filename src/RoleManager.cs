@@ -55,19 +55,19 @@ public class RoleManager : SingleBase<RoleManager>
     //角色状态栏
     public static void CreateStateRoot(RoleControl role)
     {
-        GameObject t = ResDataManager.SpwanSingle(Global.RES_ID_STATE_BAR, role.transform);
-        t.transform.localPosition = Vector3.zero;
-        t.transform.localScale = new Vector3(1, 1, 1);
+        GameObject stateBar = ResDataManager.SpwanSingle(Global.RES_ID_STATE_BAR, role.transform);
+        stateBar.transform.localPosition = Vector3.zero;
+        stateBar.transform.localScale = new Vector3(1, 1, 1);
 
-        role.UIparent = t.transform.Find("Offset");
+        role.UIparent = stateBar.transform.Find("Offset");
         role.UIparent.forward = GunManager.Forward;
 
         role.LifeUIparent = role.UIparent.Find("Offset_1");
-        Transform temp2 = role.LifeUIparent.Find("clip_life");
-        role.LifeUISpr = temp2.GetComponent<tk2dClippedSprite>();
+        Transform lifeClip = role.LifeUIparent.Find("clip_life");
+        role.LifeUISpr = lifeClip.GetComponent<tk2dClippedSprite>();
 
-        Transform temp3 = role.LifeUIparent.Find("hbao");
-        role.HbaoUISpr = temp3.GetComponent<tk2dClippedSprite>();
+        Transform hbao = role.LifeUIparent.Find("hbao");
+        role.HbaoUISpr = hbao.GetComponent<tk2dClippedSprite>();
         role.HbaoUISpr.gameObject.SetActive(false);
     }
 }
