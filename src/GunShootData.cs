@@ -231,6 +231,6 @@ public class GunShootData
     public bool IsSingleShot()
     {
         // 1 matches the single-shot value of the gun type enum.
-        return gunType == 1;
+        return gunType == (int)GunType.Single_Shot;
     }
 }
