@@ -345,10 +345,10 @@ public class PhysxConfiguration : MonoBehaviour {
     /// not recomputed; only the camera bounds fall back to ±1000.
     /// </summary>
     public void LoadLevelConfigure(int sceneType) {
-        float x;
-        float X;
-        float y;
-        float Y;
+        float xLow;
+        float xHigh;
+        float yLow;
+        float yHigh;
         LevelPhysxInfoPO data = PropertyManager.GetValue<LevelPhysxInfoPO>(sceneType);
         if (data != null) {
             BoomExplosionRange = data.boomRange;
@@ -359,21 +359,21 @@ public class PhysxConfiguration : MonoBehaviour {
             RoleGroundLimitDistance = data.roleGround;
             RoleFallingLimitDistance = data.roleFall;
             RoleFallingGravity = data.roleGravity;
-            x = data.cameraXLow;
-            X = data.cameraXHigh;
-            y = data.cameraYLow;
-            Y = data.cameraYHigh;
+            xLow = data.cameraXLow;
+            xHigh = data.cameraXHigh;
+            yLow = data.cameraYLow;
+            yHigh = data.cameraYHigh;
             // Same free-fall time as in editor mode; roleGravity must be nonzero or this becomes
             // infinite or NaN.
             RoleFallingLimitTime = Mathf.Sqrt(2f * RoleFallingLimitDistance / RoleFallingGravity);
         } else {
             Debug.LogError("请到关卡表添加关卡配置,id=" + sceneType);
-            x = -1000;
-            X = 1000;
-            y = -1000;
-            Y = 1000;
+            xLow = -1000;
+            xHigh = 1000;
+            yLow = -1000;
+            yHigh = 1000;
         }
-        CameraTouch.CameraInitPos(x, X, y, Y);
+        CameraTouch.CameraInitPos(xLow, xHigh, yLow, yHigh);
     }
 
     #region 水平面
