@@ -17,12 +17,12 @@ public class ProptoColor4
     [ProtoMember(4)]
     public float a;
 
-    public void Copy(Color v3)
+    public void Copy(Color color)
     {
-        this.r = v3.r;
-        this.g = v3.g;
-        this.b = v3.b;
-        this.a = v3.a;
+        this.r = color.r;
+        this.g = color.g;
+        this.b = color.b;
+        this.a = color.a;
     }
 
     public Color ToColor()
