@@ -37,15 +37,13 @@ public class PropManager
 		{
 			rigidbody.mass = mass;
 		}
-		int instanceID = transform.GetInstanceID();
 		// Dictionary.Add throws if the same transform is registered twice before ClearLevel.
-		this.m_Props.Add(instanceID, rigidbody);
+		this.m_Props.Add(transform.GetInstanceID(), rigidbody);
 	}
 
 	private void RemoveProp(Transform transform)
 	{
-		int instanceID = transform.GetInstanceID();
-		this.m_Props.Remove(instanceID);
+		this.m_Props.Remove(transform.GetInstanceID());
 	}
 
 	public void FixedUpdate()
