@@ -44,23 +44,23 @@ public class EffectManager : SingleMonoBase<EffectManager>
 
 	public void MakeEffect(int key, Vector3 pos)
 	{
-		Transform transform;
-		GameObject gameObject;
-		if (this.effectPool.TryGetValue(key, out gameObject))
+		Transform effect;
+		GameObject memory;
+		if (this.effectPool.TryGetValue(key, out memory))
 		{
-			transform = this.Spawn(gameObject, Vector3.zero);
+			effect = this.Spawn(memory, Vector3.zero);
 		}
 		else
 		{
 			// Unpooled effects are marked DontDestroyOnLoad and still go through Despawn
 			// afterwards.
-			Component component = SingleBase<ResPrefabManager>.Instance().GetPrefab(key);
-			transform = component.transform;
-			BXMonoUtil.GetOrAddComponent<DontDestroyOnLoad>(component.gameObject);
+			Component prefab = SingleBase<ResPrefabManager>.Instance().GetPrefab(key);
+			effect = prefab.transform;
+			BXMonoUtil.GetOrAddComponent<DontDestroyOnLoad>(prefab.gameObject);
 		}
-		transform.position = pos;
-		base.StartCoroutine(this.DelayEffect(transform));
-		ParticleSystem particle = transform.GetComponent<ParticleSystem>();
+		effect.position = pos;
+		base.StartCoroutine(this.DelayEffect(effect));
+		ParticleSystem particle = effect.GetComponent<ParticleSystem>();
 		if (particle != null)
 		{
 			particle.Play();
