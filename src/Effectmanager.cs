@@ -88,9 +88,9 @@ public class EffectManager : SingleMonoBase<EffectManager>
 
 	private Transform Spawn(GameObject memory, Vector3 pos)
 	{
-		Transform transform = this.pool.Spawn(memory.transform);
-		transform.position = pos;
-		return transform;
+		Transform effect = this.pool.Spawn(memory.transform);
+		effect.position = pos;
+		return effect;
 	}
 
 	public void DesParent(Transform obj)
